@@ -507,7 +507,7 @@ namespace LanvoLor.DataAccess
                     //Whether the command is successfully executed or not
                     try
                     {
-                        _AdvancedCOM.SetWebCameraType((ENUM_COMMON_ITEM_ENABLE)newInfo.ItemPowerButtonLampValue);
+                        ((IButtonSetting)App.MainFunctionCOM).SetPowerButtonLampType((ENUM_COMMON_ITEM_ENABLE)newInfo.ItemPowerButtonLampValue);
                         _CurrentInfo.ItemPowerButtonLampValue = newInfo.ItemPowerButtonLampValue;
                         // The lamp value is also pushed into ButtonSettingAccess so that tab shows
                         // the same value without reloading from COM.

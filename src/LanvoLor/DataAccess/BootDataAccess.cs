@@ -317,7 +317,7 @@ namespace LanvoLor.DataAccess
                             _CurrentInfo.ItemBootPriorityList.Add(p);
                         });
                     // The restart flag is only ever raised here, never cleared.
-                    if (EnumTrueFalse.Enum_True == bootModel.ItemBootPriorityReboot
+                    if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemBootPriorityReboot
                         && !App.IsNeedRestart)
                     {
                         App.IsNeedRestart = true;
@@ -351,7 +351,7 @@ namespace LanvoLor.DataAccess
                     // The int is cast to the enum without a range check.
                     _BootCOM.SetBootSpeedType((ENUM_BOOT_SPEED_TYPE)bootModel.ItemBootSpeedValue);
                     _CurrentInfo.ItemBootSpeedValue = bootModel.ItemBootSpeedValue;
-                    if (EnumTrueFalse.Enum_True == bootModel.ItemBootSpeedReboot
+                    if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemBootSpeedReboot
                         && !App.IsNeedRestart)
                     {
                         App.IsNeedRestart = true;
@@ -374,7 +374,7 @@ namespace LanvoLor.DataAccess
                 {
                     _BootCOM.SetBootPanelOpenPowerOnType((ENUM_COMMON_ITEM_ENABLE)bootModel.ItemPanelOpenPowerOnValue);
                     _CurrentInfo.ItemPanelOpenPowerOnValue = bootModel.ItemPanelOpenPowerOnValue;
-                    if (EnumTrueFalse.Enum_True == bootModel.ItemPanelOpenPowerOnReboot
+                    if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemPanelOpenPowerOnReboot
                         && !App.IsNeedRestart)
                     {
                         App.IsNeedRestart = true;
@@ -397,7 +397,7 @@ namespace LanvoLor.DataAccess
                 {
                     _BootCOM.SetBootUSBMemoryType((ENUM_BOOT_USB_HDD_TYPE)bootModel.ItemUSBMemoryBootValue);
                     _CurrentInfo.ItemUSBMemoryBootValue = bootModel.ItemUSBMemoryBootValue;
-                    if (EnumTrueFalse.Enum_True == bootModel.ItemUSBMemoryBootReboot
+                    if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemUSBMemoryBootReboot
                         && !App.IsNeedRestart)
                     {
                         App.IsNeedRestart = true;

@@ -2,7 +2,6 @@ using LanvoLor.Model;
 using LanvoLor.Base;
 using ZenveLia;
 using System.Windows;
-using LanvoLor.Dialogs;
 
 namespace LanvoLor.DataAccess
 {

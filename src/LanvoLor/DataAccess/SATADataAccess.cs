@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using EltaLin;
 using LanvoLor.Base;
 using LanvoLor.Model;
-using TosComUtil;
+using ZenveLia;
 
 namespace LanvoLor.DataAccess
 {

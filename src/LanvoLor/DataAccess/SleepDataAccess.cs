@@ -76,7 +76,7 @@ namespace LanvoLor.DataAccess
 
         /// <summary>
         /// Rereads every item from the device. Each COM call has its own try, so one failure marks
-        /// only that item Support_NULL_Value and the rest still load.
+        /// only that item Support_Disable and the rest still load.
         /// </summary>
         public override void ToGetData()
         {
@@ -104,7 +104,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             //Support hide this tab.
@@ -132,7 +132,7 @@ namespace LanvoLor.DataAccess
                     _CurrentInfo.ItemSleepChargeList.Clear();
                     _DefaultInfo.ItemSleepChargeList.Clear();
                     // A missing resource key makes FindResource throw, which lands in the catch
-                    // below and marks the item Support_NULL_Value.
+                    // below and marks the item Support_Disable.
                     List<SettingModel> initSleepChargeList = InitSleepChargeList(itemInfor.iSupportTypes);
                     initSleepChargeList.ForEach(p =>
                     {
@@ -145,23 +145,23 @@ namespace LanvoLor.DataAccess
                     // disabled. ToSaveData reverses this mapping.
                     if (itemInfor.CurrentSetting.SleepChargeType == ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Disable)
                     {
-                        _CurrentInfo.ItemSleepChargeEnableValue = (int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_DISABLE;
+                        _CurrentInfo.ItemSleepChargeEnableValue = (int)EnumEnableDisable.Enum_Disable;
                         _CurrentInfo.ItemSleepChargeListValue = (int)ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Default;
                     }
                     else
                     {
-                        _CurrentInfo.ItemSleepChargeEnableValue = (int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_ENABLE;
+                        _CurrentInfo.ItemSleepChargeEnableValue = (int)EnumEnableDisable.Enum_Enable;
                         _CurrentInfo.ItemSleepChargeListValue = (int)itemInfor.CurrentSetting.SleepChargeType;
                     }
 
                     if (itemInfor.DefaultSetting.SleepChargeType == ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Disable)
                     {
-                        _DefaultInfo.ItemSleepChargeEnableValue = (int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_DISABLE;
+                        _DefaultInfo.ItemSleepChargeEnableValue = (int)EnumEnableDisable.Enum_Disable;
                         _DefaultInfo.ItemSleepChargeListValue = (int)ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Default;
                     }
                     else
                     {
-                        _DefaultInfo.ItemSleepChargeEnableValue = (int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_ENABLE;
+                        _DefaultInfo.ItemSleepChargeEnableValue = (int)EnumEnableDisable.Enum_Enable;
                         _DefaultInfo.ItemSleepChargeListValue = (int)itemInfor.DefaultSetting.SleepChargeType;
                     }
                     _CurrentInfo.ItemSleepChargeReboot = _DefaultInfo.ItemSleepChargeReboot = (EnumTrueFalse)itemInfor.bNeedReboot;
@@ -172,7 +172,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemSleepChargeSupport = _DefaultInfo.ItemSleepChargeSupport = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.ItemSleepChargeSupport = _DefaultInfo.ItemSleepChargeSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             try
@@ -199,7 +199,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemSleepMusicSupport = _DefaultInfo.ItemSleepMusicSupport = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.ItemSleepMusicSupport = _DefaultInfo.ItemSleepMusicSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
             // This can stay empty when neither the charge item nor the music item is visible.
             LeftButtonName.SleepChargeMusic = _CurrentInfo.TabName;
@@ -224,7 +224,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemSleepChargeBatterySupport = _DefaultInfo.ItemSleepChargeBatterySupport = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.ItemSleepChargeBatterySupport = _DefaultInfo.ItemSleepChargeBatterySupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             try
@@ -240,7 +240,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemSleepToastSupport = _DefaultInfo.ItemSleepToastSupport = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.ItemSleepToastSupport = _DefaultInfo.ItemSleepToastSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             try
@@ -252,10 +252,10 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.DefaultButtonIsDisplay = _DefaultInfo.DefaultButtonIsDisplay = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.DefaultButtonIsDisplay = _DefaultInfo.DefaultButtonIsDisplay = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
-            // When all four items are hidden, the tab becomes Support_NULL_Value rather than
+            // When all four items are hidden, the tab becomes Support_Disable rather than
             // Support_Hide. Either way ToSaveData refuses to save, because it requires
             // Support_Show. An item that failed to load does not count as hidden here.
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemSleepChargeSupport &&
@@ -263,7 +263,7 @@ namespace LanvoLor.DataAccess
                 ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemSleepChargeBatterySupport &&
                 ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemSleepToastSupport)
             {
-                _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_NULL_Value;
+                _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             LogHelper.WriteWithMethod("Return");
@@ -288,13 +288,13 @@ namespace LanvoLor.DataAccess
                 // A write is sent when the enable flag changes, or when charging stays enabled and
                 // the mode changes. A mode change while disabled is not sent.
                 if (infoValue.ItemSleepChargeEnableValue != this._CurrentInfo.ItemSleepChargeEnableValue ||
-                    (infoValue.ItemSleepChargeEnableValue == this._CurrentInfo.ItemSleepChargeEnableValue && (int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_ENABLE == infoValue.ItemSleepChargeEnableValue
+                    (infoValue.ItemSleepChargeEnableValue == this._CurrentInfo.ItemSleepChargeEnableValue && (int)EnumEnableDisable.Enum_Enable == infoValue.ItemSleepChargeEnableValue
                     && infoValue.ItemSleepChargeListValue != this._CurrentInfo.ItemSleepChargeListValue))
                 {
                     ENUM_SLEEP_CHARGER_TYPE iSettingValue = ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Default;
                     // Disabled maps back to the device's Sleep_Charge_Disable type. Otherwise the
                     // selected mode is sent as is.
-                    if ((int)ENUM_SleepCharge_ACTUAL_STATUS.ACTIVE_DISABLE == infoValue.ItemSleepChargeEnableValue)
+                    if ((int)EnumEnableDisable.Enum_Disable == infoValue.ItemSleepChargeEnableValue)
                     {
                         iSettingValue = ENUM_SLEEP_CHARGER_TYPE.Sleep_Charge_Disable;
                     }

@@ -109,18 +109,18 @@ namespace LanvoLor.DataAccess
             if (null == _USBCOM)
             {
                 // If MainFunctionCOM does not implement IUSB, this is null. Every component call
-                // below then throws, and each catch turns that item into Support_Readonly.
+                // below then throws, and each catch turns that item into Support_Disable.
                 _USBCOM = App.MainFunctionCOM as IUSB;
             }
             
             ENUM_COMMON_ITEM_SUPPORT enum_common_item_support;
             STRUCT_COMMON_ITEM_INFOR struct_common_item_infor;
 
-            // In user mode the tab is read-only and nothing else is queried. The item fields keep
+            // In user mode the tab is disabled and nothing else is queried. The item fields keep
             // whatever they held before, and the closing log line is skipped.
             if (App.IsUserMode)
             {
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Readonly;
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
                 return;
             }
             else
@@ -135,8 +135,8 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    // If the query fails, the tab is shown read-only rather than hidden.
-                    _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Readonly;
+                    // If the query fails, the tab is disabled rather than hidden.
+                    _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
                 }
             }
 
@@ -168,9 +168,9 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                // If reading an item fails, the item becomes read-only and its stored value is
+                // If reading an item fails, the item becomes disabled and its stored value is
                 // left unchanged.
-                _CurrentInfo.ItemLegacyUSBSupport = _DefaultInfo.ItemLegacyUSBSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Readonly;
+                _CurrentInfo.ItemLegacyUSBSupport = _DefaultInfo.ItemLegacyUSBSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             try
@@ -186,7 +186,7 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemInternalUSB30Support = _DefaultInfo.ItemInternalUSB30Support = ENUM_COMMON_ITEM_SUPPORT.Support_Readonly;
+                _CurrentInfo.ItemInternalUSB30Support = _DefaultInfo.ItemInternalUSB30Support = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             try
@@ -202,11 +202,11 @@ namespace LanvoLor.DataAccess
             }
             catch
             {
-                _CurrentInfo.ItemSystemOnCDPChargeSupport = _DefaultInfo.ItemSystemOnCDPChargeSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Readonly;
+                _CurrentInfo.ItemSystemOnCDPChargeSupport = _DefaultInfo.ItemSystemOnCDPChargeSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Disable;
             }
 
             // If every item is hidden, the tab is hidden too, whatever the tab query returned. A
-            // read-only item, including one that failed to load, keeps the tab visible.
+            // disabled item, including one that failed to load, keeps the tab visible.
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemLegacyUSBSupport
                 && ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemInternalUSB30Support
                 && ENUM_COMMON_ITEM_SUPPORT.Support_Hide == _CurrentInfo.ItemSystemOnCDPChargeSupport)
@@ -226,7 +226,7 @@ namespace LanvoLor.DataAccess
         {
             LogHelper.WriteWithMethod("Enter");
 
-            // Nothing is written unless the tab is Support_Show. A read-only or hidden tab, or a
+            // Nothing is written unless the tab is Support_Show. A disabled or hidden tab, or a
             // model of another type, returns false.
             if (!(infoModel is USBModel) || ENUM_COMMON_ITEM_SUPPORT.Support_Show != _CurrentInfo.TabSupportType)
             {

@@ -94,7 +94,7 @@ namespace LanvoLor.Model
                 if (this._ItemInternalUSB30Support != value)
                 {
                     this._ItemInternalUSB30Support = value;
-                    this.OnPropertyChanged("InternalIsSupport");
+                    this.OnPropertyChanged("ItemInternalUSB30Support");
                 }
             }
         }
@@ -131,7 +131,7 @@ namespace LanvoLor.Model
                 if (this._ItemSystemOnCDPChargeSupport != value)
                 {
                     this._ItemSystemOnCDPChargeSupport = value;
-                    this.OnPropertyChanged("SystemIsSupport");
+                    this.OnPropertyChanged("ItemSystemOnCDPChargeSupport");
                 }
             }
         }

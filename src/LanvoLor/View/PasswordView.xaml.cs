@@ -16,15 +16,11 @@ using LanvoLor.DataAccess;
 
 namespace LanvoLor.View
 {
-	public class PasswordView : Window, IComponentConnector
+	public partial class PasswordView : Window, IComponentConnector
 	{
 		[DllImport("User32.dll", CharSet = CharSet.Ansi)]
 		private static extern IntPtr LoadKeyboardLayout(string LayoutName, int Flags);
 		private CultureInfo _CultureEnglish;
-		internal PasswordBox pwd;
-		internal Button btnOk;
-		internal Button btnCancel;
-		private bool _contentLoaded;
 		public PasswordView()
 		{
 			this.InitializeComponent();
@@ -128,37 +124,6 @@ namespace LanvoLor.View
 			finally
 			{
 				base.Close();
-			}
-		}
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		[DebuggerNonUserCode]
-		public void InitializeComponent()
-		{
-			if (this._contentLoaded)
-			{
-				return;
-			}
-			this._contentLoaded = true;
-			Uri resourceLocator = new Uri("/DalveBex;component/view/passwordview.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-		[EditorBrowsable(EditorBrowsableState.Never), GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				this.pwd = (PasswordBox)target;
-				break;
-			case 2:
-				this.btnOk = (Button)target;
-				break;
-			case 3:
-				this.btnCancel = (Button)target;
-				break;
-			default:
-				this._contentLoaded = true;
-				break;
 			}
 		}
 	}

@@ -1,5 +1,4 @@
 using System.Windows;
-using EngLib;
 using LanvoLor.Base;
 using LanvoLor.DataAccess;
 using LanvoLor.View;
