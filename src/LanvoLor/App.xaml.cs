@@ -248,7 +248,10 @@ namespace LanvoLor
                     String aLangXamlPath = Directory.GetParent(Process.GetCurrentProcess().MainModule.FileName).FullName + Path.DirectorySeparatorChar + "Lang" + Path.DirectorySeparatorChar + LangId + ".xaml";
                     try
                     {
-                        aRd = XamlReader.Load(new FileStream(aLangXamlPath, FileMode.Open, FileAccess.Read)) as ResourceDictionary;
+                        using (FileStream aLangStream = new FileStream(aLangXamlPath, FileMode.Open, FileAccess.Read))
+                        {
+                            aRd = XamlReader.Load(aLangStream) as ResourceDictionary;
+                        }
                     }
                     catch (Exception)
                     {

@@ -235,23 +235,30 @@ namespace LanvoLor.DataAccess
                         {
                             struArrayDefApp = new ENUM_FUNCTION_BUTTON_DEFAULT_APP[nSOLVIMEXButtonDefAppCount];
                         }
-                        this._ButtonSettingCOM.GetSOLVIMEXButtonType(pCurrentArray, nSOLVIMEXButtonCount, struArrayDefApp, pDefaultArray);
-                        for (int index = 0; index < nSOLVIMEXButtonCount; ++index)
+                        try
                         {
-                            // Element i starts at base + i × struct size. With 3 buttons and a
-                            // 100-byte struct, button 2 begins 200 bytes in. ToInt64 keeps the
-                            // addition valid on both 32- and 64-bit processes.
-                            IntPtr pPtr = new IntPtr(pCurrentArray.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * index);
-                            currentArray[index] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(pPtr, typeof(STRUCT_FUNCTION_BUTTON_INFO));
+                            this._ButtonSettingCOM.GetSOLVIMEXButtonType(pCurrentArray, nSOLVIMEXButtonCount, struArrayDefApp, pDefaultArray);
+                            for (int index = 0; index < nSOLVIMEXButtonCount; ++index)
+                            {
+                                // Element i starts at base + i × struct size. With 3 buttons and a
+                                // 100-byte struct, button 2 begins 200 bytes in. ToInt64 keeps the
+                                // addition valid on both 32- and 64-bit processes.
+                                IntPtr pPtr = new IntPtr(pCurrentArray.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * index);
+                                currentArray[index] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(pPtr, typeof(STRUCT_FUNCTION_BUTTON_INFO));
 
-                            pPtr = new IntPtr(pDefaultArray.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * index);
-                            defaultArray[index] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(pPtr, typeof(STRUCT_FUNCTION_BUTTON_INFO));
+                                pPtr = new IntPtr(pDefaultArray.ToInt64() + Marshal.SizeOf(typeof(STRUCT_FUNCTION_BUTTON_INFO)) * index);
+                                defaultArray[index] = (STRUCT_FUNCTION_BUTTON_INFO)Marshal.PtrToStructure(pPtr, typeof(STRUCT_FUNCTION_BUTTON_INFO));
 
+                            }
                         }
-                        // Both buffers are freed only after every element has been copied out with
-                        // PtrToStructure, so the managed arrays hold their own strings.
-                        Marshal.FreeHGlobal(pCurrentArray);
-                        Marshal.FreeHGlobal(pDefaultArray);
+                        finally
+                        {
+                            // Both buffers are freed only after every element has been copied out with
+                            // PtrToStructure, so the managed arrays hold their own strings. A failed load frees
+                            // them as well.
+                            Marshal.FreeHGlobal(pCurrentArray);
+                            Marshal.FreeHGlobal(pDefaultArray);
+                        }
 
                         // The lists are cleared first so that a repeated load replaces the entries
                         // instead of appending to them.

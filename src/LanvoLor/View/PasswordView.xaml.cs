@@ -116,6 +116,7 @@ namespace LanvoLor.View
 				}
 				catch
 				{
+					MessageBox.Show(Application.Current.FindResource("Message_Unexpected_Err").ToString(), base.FindResource("App_Name").ToString());
 				}
 			}
 			finally

@@ -320,6 +320,7 @@ namespace LanvoLor.ViewModel
 
             if (0 == LookupPrivilegeValue(null, SE_SHUTDOWN_NAME, ref tkp.Luid))
             {
+                CloseHandle(hProcessToken);
                 return false;
             }
 
@@ -331,8 +332,11 @@ namespace LanvoLor.ViewModel
                                            (IntPtr)(0),
                                            (IntPtr)(0)))
             {
+                CloseHandle(hProcessToken);
                 return false;
             }
+            // The privilege stays enabled on the process after its token handle is closed.
+            CloseHandle(hProcessToken);
 
             // Reboot the system
             if (0 == ExitWindowsEx(EWX_REBOOT,
@@ -368,6 +372,9 @@ namespace LanvoLor.ViewModel
 
         [DllImport("kernel32.dll")]
         internal static extern IntPtr GetCurrentProcess();
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        internal static extern int CloseHandle(IntPtr hObject);
 
         [DllImport("advapi32.dll", SetLastError = true)]
         internal static extern int OpenProcessToken(IntPtr ProcessHandle,          // handle to process
