@@ -254,8 +254,8 @@ namespace LanvoLor.DataAccess
                         finally
                         {
                             // Both buffers are freed only after every element has been copied out with
-                            // PtrToStructure, so the managed arrays hold their own strings. A failed load frees
-                            // them as well.
+                            // PtrToStructure, so the managed arrays hold their own strings. A failed
+                            // load frees them as well.
                             Marshal.FreeHGlobal(pCurrentArray);
                             Marshal.FreeHGlobal(pDefaultArray);
                         }
