@@ -9,6 +9,7 @@ using System.Windows.Interop;
 using System.IO;
 using System.Windows.Markup;
 using System.CodeDom.Compiler;
+using LanvoLor.Base;
 using ZenveLia;
 
 namespace LanvoLor
@@ -121,9 +122,8 @@ namespace LanvoLor
                     if (process.Id != currentProcess.Id && process.SessionId == currentProcess.SessionId)
                     {
                         aIsFindProcess = true;
-                        // 0xF120 is SC_RESTORE, so a minimized window is restored before it is
-                        // brought to the front.
-                        SendMessage(process.MainWindowHandle, WM_Syscommand, 0xF120, 0);
+                        // A minimized window is restored before it is brought to the front.
+                        SendMessage(process.MainWindowHandle, WM_Syscommand, (int)EnumMessage.Enum_SC_RESTORE, 0);
                         SetForegroundWindow(process.MainWindowHandle);
                         if (e.Args.Length > 0)
                         {

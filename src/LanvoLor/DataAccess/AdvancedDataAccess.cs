@@ -326,7 +326,7 @@ namespace LanvoLor.DataAccess
                             // Performance, in that order, which sets the combobox order. For
                             // example, 3 gives both entries, 2 gives only Performance, and 0
                             // leaves the list empty while the item is still shown.
-                            if (0 != (0x01 & struItemInfo.iSupportTypes))
+                            if (0 != ((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife & struItemInfo.iSupportTypes))
                             {
                                 // The list text is looked up by the enum member's name as a
                                 // resource key. FindResource throws if that key is absent, and the
@@ -345,7 +345,7 @@ namespace LanvoLor.DataAccess
                                              Value = (int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife
                                          });
                             }
-                            if (0 != (0x02 & struItemInfo.iSupportTypes))
+                            if (0 != ((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_Performance & struItemInfo.iSupportTypes))
                             {
                                 _CurrentInfo.ItemMemoryPerformanceList.Add(new SettingModel
                                            {

@@ -430,13 +430,13 @@ namespace LanvoLor.DataAccess
             Application app = Application.Current;
             // Bit 0 adds Fast (value 1) and bit 1 adds Normal (value 2). For example, 3 gives
             // [Fast, Normal] and 0 gives an empty list.
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast) != 0)
             {
-                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast.ToString()), Value = 1 });
+                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast.ToString()), Value = (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Fast });
             }
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal) != 0)
             {
-                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal.ToString()), Value = 2 });
+                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal.ToString()), Value = (int)ENUM_BOOT_SPEED_TYPE.BOOT_Speed_Normal });
             }
             return list;
         }
@@ -452,13 +452,13 @@ namespace LanvoLor.DataAccess
             Application app = Application.Current;
             // Bit 1 adds FDD (value 2) before bit 0 adds HDD (value 1). For example, 3 gives [FDD,
             // HDD].
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD) != 0)
             {
-                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD.ToString()), Value = 2 });
+                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD.ToString()), Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_FDD });
             }
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD) != 0)
             {
-                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD.ToString()), Value = 1 });
+                list.Add(new SettingModel { Text = (string)app.FindResource(ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD.ToString()), Value = (int)ENUM_BOOT_USB_HDD_TYPE.BOOT_USB_HDD });
             }
             return list;
         }

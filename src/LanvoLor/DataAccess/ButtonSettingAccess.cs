@@ -285,7 +285,7 @@ namespace LanvoLor.DataAccess
                             {
                                 // The first choice is the button's own name with Value 1. One
                                 // entry per default app reported by the COM layer follows it.
-                                current.DefaultFunctionList.Add(new SettingModel { Text = current.Text, Value = 1 });
+                                current.DefaultFunctionList.Add(new SettingModel { Text = current.Text, Value = (int)ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Default });
                                 for (int i = 0; i < struArrayDefApp.Length; i++)
                                 {
                                     current.DefaultFunctionList.Add(new SettingModel
@@ -298,10 +298,10 @@ namespace LanvoLor.DataAccess
                                 // A default app of 0 means the button has no default app. The list
                                 // is disabled and its first entry gets Value 0, so a selected
                                 // value of 0 matches that entry.
-                                if (0 == (int)currentArray[nIndex].ButtonDefaultApp)
+                                if (ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Not_Support == currentArray[nIndex].ButtonDefaultApp)
                                 {
                                     current.DefaultFunctionListEnableValue = false;
-                                    current.DefaultFunctionList[0].Value = 0;
+                                    current.DefaultFunctionList[0].Value = (int)ENUM_FUNCTION_BUTTON_DEFAULT_APP.Default_App_Not_Support;
                                 }
                                 else
                                 {

@@ -248,30 +248,30 @@ namespace LanvoLor.DataAccess
 
             System.Windows.Application app = System.Windows.Application.Current;
 
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_CPUMODE_TYPE.CPUMode_Always_High) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_CPUMODE_TYPE.CPUMode_Always_High.ToString()),
-                    Value = 2
+                    Value = (int)ENUM_CPUMODE_TYPE.CPUMode_Always_High
                 });
             }
 
-            if ((iSupportTypes & 4) != 0)
+            if ((iSupportTypes & (int)ENUM_CPUMODE_TYPE.CPUMode_Always_Low) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_CPUMODE_TYPE.CPUMode_Always_Low.ToString()),
-                    Value = 4
+                    Value = (int)ENUM_CPUMODE_TYPE.CPUMode_Always_Low
                 });
             }
 
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_CPUMODE_TYPE.CPUMode_Dynamic_switch) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_CPUMODE_TYPE.CPUMode_Dynamic_switch.ToString()),
-                    Value = 1
+                    Value = (int)ENUM_CPUMODE_TYPE.CPUMode_Dynamic_switch
                 });
             }
 

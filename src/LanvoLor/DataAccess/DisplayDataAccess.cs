@@ -247,30 +247,30 @@ namespace LanvoLor.DataAccess
 
             System.Windows.Application app = System.Windows.Application.Current;
 
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_DISPLAY_POWERON_TYPE.Display_Auto_Selected) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_DISPLAY_POWERON_TYPE.Display_Auto_Selected.ToString()),
-                    Value = 1
+                    Value = (int)ENUM_DISPLAY_POWERON_TYPE.Display_Auto_Selected
                 });
             }
 
-            if ((iSupportTypes & 4) != 0)
+            if ((iSupportTypes & (int)ENUM_DISPLAY_POWERON_TYPE.Display_LCD_Only) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_DISPLAY_POWERON_TYPE.Display_LCD_Only.ToString()),
-                    Value = 4
+                    Value = (int)ENUM_DISPLAY_POWERON_TYPE.Display_LCD_Only
                 });
             }
 
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_DISPLAY_POWERON_TYPE.Display_LCD_RGB) != 0)
             {
                 items.Add(new SettingModel
                 {
                     Text = (string)app.FindResource(ENUM_DISPLAY_POWERON_TYPE.Display_LCD_RGB.ToString()),
-                    Value = 2
+                    Value = (int)ENUM_DISPLAY_POWERON_TYPE.Display_LCD_RGB
                 });
             }
 

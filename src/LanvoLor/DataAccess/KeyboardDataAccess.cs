@@ -258,24 +258,24 @@ namespace LanvoLor.DataAccess
             var listTemp = new List<SettingModel>();
             var winApp = System.Windows.Application.Current;
             //先添Keyboard_Special_Function_Mode...
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode) != 0)
             {
                 // FindResource throws when the key is missing, and the caller's catch then hides
                 // the item. Value is what gets cast to ENUM_KEYBOARD_FUNCTION_KEYS_TYPE on save.
                 listTemp.Add(new SettingModel()
                 {
                     Text = (string)winApp.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode.ToString()),
-                    Value = 1
+                    Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode
                 });
             }
 
             //再添加Keyboard_Standard_F1_F12_Mode...
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode) != 0)
             {
                 listTemp.Add(new SettingModel()
                 {
                     Text = (string)winApp.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode.ToString()),
-                    Value = 2
+                    Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode
                 });
             }
             return listTemp;

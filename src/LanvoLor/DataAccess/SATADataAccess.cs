@@ -206,20 +206,20 @@ namespace LanvoLor.DataAccess
             List<SettingModel> retList = new List<SettingModel>();
             System.Windows.Application itemApp = System.Windows.Application.Current;
 
-            if ((iSupportTypes & 2) != 0)
+            if ((iSupportTypes & (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life) != 0)
             {
                 retList.Add(new SettingModel()
                 {
                     Text = itemApp.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life.ToString()) as string,
-                    Value = 2
+                    Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life
                 });
             }
-            if ((iSupportTypes & 1) != 0)
+            if ((iSupportTypes & (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance) != 0)
             {
                 retList.Add(new SettingModel()
                 {
                     Text = itemApp.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance.ToString()) as string,
-                    Value = 1
+                    Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance
                 });
             }
 

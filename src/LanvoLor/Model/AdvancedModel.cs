@@ -76,11 +76,11 @@ namespace LanvoLor.Model
                         {
                             if (1 == value)
                             {
-                                ItemMemoryPerformanceValue = 2;
+                                ItemMemoryPerformanceValue = (int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_Performance;
                             }
                             else
                             {
-                                ItemMemoryPerformanceValue = 1;
+                                ItemMemoryPerformanceValue = (int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife;
                             }
                         }
                         if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == this.ItemCriticalBatteryWakeupSupport)
@@ -655,13 +655,13 @@ namespace LanvoLor.Model
                     // Memory performance is mapped to 0 (value 1) or 1 (any other value) before
                     // comparing, so it can match items holding 0 or 1. Example: memory 2 with
                     // every other shown item at 1 still counts as all the same.
-                    if (setFlg && tmp != ((1 == ItemMemoryPerformanceValue) ? 0 : 1))
+                    if (setFlg && tmp != (((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1))
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = (1 == ItemMemoryPerformanceValue) ? 0 : 1;
+                        tmp = ((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1;
                         setFlg = true;
                     }
                 }

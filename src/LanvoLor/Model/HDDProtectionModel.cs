@@ -626,13 +626,13 @@ namespace LanvoLor.Model
             // the HDD_Detection_Level_Two text and 4 gives an empty text.
             switch ( level )
             {
-                case 0:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Off:
                     return _strDetectionLevelClosed;
-                case 1:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_One:
                     return _strDetectionLevelOne;
-                case 2:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Two:
                     return _strDetectionLevelTwo;
-                case 3:
+                case (int)ENUM_HDD_PROTECTION_DETECTION_LEVEL.HDD_Protection_Level_Three:
                     return _strDetectionLevelThree;
                 default:
                     break;

@@ -63,7 +63,7 @@ namespace LanvoLor.View
 		}
 		private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
 		{
-			if (msg != 81)
+			if (msg != (int)EnumMessage.Enum_WM_INPUTLANGCHANGE)
 			{
 				return IntPtr.Zero;
 			}
