@@ -320,7 +320,7 @@ namespace LanvoLor.DataAccess
                             _DefaultInfo.ItemMemoryPerformanceList.Clear();
 
                             //get window application resource
-                            Application application = Application.Current as Application;
+                            Application application = Application.Current;
 
                             // iSupportTypes is a bit mask: 0x01 adds BatteryLife and 0x02 adds
                             // Performance, in that order, which sets the combobox order. For

@@ -149,9 +149,7 @@ namespace LanvoLor.DataAccess
                     // lists then hold the same SettingModel objects.
                     _CurrentInfo.ItemFunctionKeysModeList.Clear();
                     _DefaultInfo.ItemFunctionKeysModeList.Clear();
-                    List<SettingModel> listTemp;
-                    listTemp = InitFunctionKeysModeList(strKeyboardInfo.iSupportTypes);
-                    listTemp.ForEach(p =>
+                    InitFunctionKeysModeList(strKeyboardInfo.iSupportTypes).ForEach(p =>
                     {
                         _CurrentInfo.ItemFunctionKeysModeList.Add(p);
                         _DefaultInfo.ItemFunctionKeysModeList.Add(p);

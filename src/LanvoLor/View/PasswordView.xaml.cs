@@ -59,7 +59,7 @@ namespace LanvoLor.View
 		{
 			base.OnSourceInitialized(e);
 			HwndSource hwndSource = PresentationSource.FromVisual(this) as HwndSource;
-			hwndSource.AddHook(new HwndSourceHook(this.WndProc));
+			hwndSource.AddHook(this.WndProc);
 		}
 		private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
 		{
@@ -112,7 +112,7 @@ namespace LanvoLor.View
 				try
 				{
 					App.ToStartMainWindow();
-					base.DialogResult = new bool?(true);
+					base.DialogResult = true;
 				}
 				catch
 				{

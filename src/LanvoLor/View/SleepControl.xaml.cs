@@ -20,7 +20,7 @@ namespace LanvoLor.View
             InitializeComponent();
 
             _BatteryTimer = new System.Timers.Timer(); 
-            _BatteryTimer.Elapsed += new System.Timers.ElapsedEventHandler(_BatteryTimer_Elapsed);
+            _BatteryTimer.Elapsed += _BatteryTimer_Elapsed;
             _BatteryTimer.Interval = 1000;
             // AutoReset keeps it repeating every second until Unloaded stops it.
             _BatteryTimer.AutoReset = true;
@@ -63,11 +63,8 @@ namespace LanvoLor.View
             // example, range 0–100 gives 101 steps, and width 202 gives 2 per step, so value 51
             // with text width 20 gives left 90. At value 100 the right edge would reach 208, past
             // 202, so left becomes 182.
-            double totleLines = 0;
-            double distance = 0;
-
-            totleLines = BatteryProgressBar.Maximum - BatteryProgressBar.Minimum + 1;
-            distance = BatteryProgressBar.ActualWidth / totleLines;
+            double totalSteps = BatteryProgressBar.Maximum - BatteryProgressBar.Minimum + 1;
+            double distance = BatteryProgressBar.ActualWidth / totalSteps;
             System.Windows.Thickness newMargin = this.TextBlock_PowerValue.Margin;
 
             // The text is measured first so ActualWidth matches the new value.

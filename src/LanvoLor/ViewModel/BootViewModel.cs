@@ -44,25 +44,16 @@ namespace LanvoLor.ViewModel
 			{
 				if (this._UpCommand == null)
 				{
-					BootViewModel bootViewModel = this;
-					bootViewModel._UpCommand = new RelayCommand(delegate(object e)
+					this._UpCommand = new RelayCommand(delegate(object e)
 				{
-					List<SettingModel> list;
-					SettingModel settingModel;
-					int itemBootPrioritySelectIndex;
-					Func<SettingModel, bool> func;
-					Action<SettingModel> action;
-					ThreadStart threadStart;
 					// The reorder is done on a copy, which is then written back in order. An empty
 					// or null list does nothing.
 					if (InfoModel.ItemBootPriorityList != null && InfoModel.ItemBootPriorityList.Count > 0)
 					{
-						list = new List<SettingModel>();
+						List<SettingModel> list = new List<SettingModel>();
 						list.AddRange(InfoModel.ItemBootPriorityList);
-						List<SettingModel> list2 = list;
-						func = (SettingModel p) => p.Value == InfoModel.ItemBootPrioritySelectValue;
-						settingModel = list2.FirstOrDefault(func);
-						itemBootPrioritySelectIndex = InfoModel.ItemBootPrioritySelectIndex;
+						SettingModel settingModel = list.FirstOrDefault(p => p.Value == InfoModel.ItemBootPrioritySelectValue);
+						int itemBootPrioritySelectIndex = InfoModel.ItemBootPrioritySelectIndex;
 						// Nothing moves when no entry matches the selected value or the selection
 						// index is -1.
 						if (settingModel != null && -1 != itemBootPrioritySelectIndex)
@@ -77,26 +68,18 @@ namespace LanvoLor.ViewModel
 								// The collection is refilled in place rather than reassigned, so
 								// anything holding it sees the new order.
 								InfoModel.ItemBootPriorityList.Clear();
-								List<SettingModel> list3 = list;
-								action = delegate(SettingModel p)
-								{
-									InfoModel.ItemBootPriorityList.Add(p);
-								};
-								list3.ForEach(action);
+								list.ForEach(p => InfoModel.ItemBootPriorityList.Add(p));
 								// The selection follows the moved entry, so repeated clicks keep
 								// moving the same entry.
 								InfoModel.ItemBootPrioritySelectValue = settingModel.Value;
 								InfoModel.ItemBootPrioritySelectIndex = itemBootPrioritySelectIndex - 1;
-								Dispatcher dispatcher = ((BootControl)base.TabContent).BootProrityListBox.Dispatcher;
-								DispatcherPriority priority = DispatcherPriority.Normal;
-								threadStart = delegate
-								{
-									((BootControl)base.TabContent).BootProrityListBox.ScrollIntoView(((BootControl)base.TabContent).BootProrityListBox.SelectedItem);
-								};
 								// Queued on the list box's dispatcher, so the scroll runs after
 								// this handler returns, once the refilled items and the new
 								// selection are in place.
-								dispatcher.BeginInvoke(priority, threadStart);
+								((BootControl)base.TabContent).BootProrityListBox.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new ThreadStart(delegate
+								{
+									((BootControl)base.TabContent).BootProrityListBox.ScrollIntoView(((BootControl)base.TabContent).BootProrityListBox.SelectedItem);
+								}));
 								// Apply is enabled only when an entry actually moved.
 								MainWindowViewModel.Instance.ApplyButtonEnable = true;
 							}
@@ -113,23 +96,14 @@ namespace LanvoLor.ViewModel
 			{
 				if (this._DownCommand == null)
 				{
-					BootViewModel bootViewModel = this;
-					bootViewModel._DownCommand = new RelayCommand(delegate(object e)
+					this._DownCommand = new RelayCommand(delegate(object e)
 				{
-					List<SettingModel> list;
-					SettingModel settingModel;
-					int itemBootPrioritySelectIndex;
-					Func<SettingModel, bool> func;
-					Action<SettingModel> action;
-					ThreadStart threadStart;
 					if (InfoModel.ItemBootPriorityList != null && InfoModel.ItemBootPriorityList.Count > 0)
 					{
-						list = new List<SettingModel>();
+						List<SettingModel> list = new List<SettingModel>();
 						list.AddRange(InfoModel.ItemBootPriorityList);
-						List<SettingModel> list2 = list;
-						func = (SettingModel p) => p.Value == InfoModel.ItemBootPrioritySelectValue;
-						settingModel = list2.FirstOrDefault(func);
-						itemBootPrioritySelectIndex = InfoModel.ItemBootPrioritySelectIndex;
+						SettingModel settingModel = list.FirstOrDefault(p => p.Value == InfoModel.ItemBootPrioritySelectValue);
+						int itemBootPrioritySelectIndex = InfoModel.ItemBootPrioritySelectIndex;
 						if (settingModel != null && -1 != itemBootPrioritySelectIndex)
 						{
 							// Down mirrors Up. With [A, B, C] and B at index 1, the result is [A,
@@ -139,21 +113,13 @@ namespace LanvoLor.ViewModel
 								list[itemBootPrioritySelectIndex] = list[itemBootPrioritySelectIndex + 1];
 								list[itemBootPrioritySelectIndex + 1] = settingModel;
 								InfoModel.ItemBootPriorityList.Clear();
-								List<SettingModel> list3 = list;
-								action = delegate(SettingModel p)
-								{
-									InfoModel.ItemBootPriorityList.Add(p);
-								};
-								list3.ForEach(action);
+								list.ForEach(p => InfoModel.ItemBootPriorityList.Add(p));
 								InfoModel.ItemBootPrioritySelectValue = settingModel.Value;
 								InfoModel.ItemBootPrioritySelectIndex = itemBootPrioritySelectIndex + 1;
-								Dispatcher dispatcher = ((BootControl)base.TabContent).BootProrityListBox.Dispatcher;
-								DispatcherPriority priority = DispatcherPriority.Normal;
-								threadStart = delegate
+								((BootControl)base.TabContent).BootProrityListBox.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new ThreadStart(delegate
 								{
 									((BootControl)base.TabContent).BootProrityListBox.ScrollIntoView(((BootControl)base.TabContent).BootProrityListBox.SelectedItem);
-								};
-								dispatcher.BeginInvoke(priority, threadStart);
+								}));
 								MainWindowViewModel.Instance.ApplyButtonEnable = true;
 							}
 						}
@@ -181,21 +147,16 @@ namespace LanvoLor.ViewModel
 			{
 				InfoModel = new BootModel();
 			}
-			base.TabSupportType = (InfoModel.TabSupportType = BootDataAccess.Instance.CurrentInfo.TabSupportType);
+			base.TabSupportType = InfoModel.TabSupportType = BootDataAccess.Instance.CurrentInfo.TabSupportType;
 			if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.TabSupportType)
 			{
-				base.TabName = (InfoModel.TabName = BootDataAccess.Instance.CurrentInfo.TabName);
-				base.TabLaunchName = (InfoModel.TabLaunchName = BootDataAccess.Instance.CurrentInfo.TabLaunchName);
+				base.TabName = InfoModel.TabName = BootDataAccess.Instance.CurrentInfo.TabName;
+				base.TabLaunchName = InfoModel.TabLaunchName = BootDataAccess.Instance.CurrentInfo.TabLaunchName;
 				InfoModel.ItemBootPrioritySupport = BootDataAccess.Instance.CurrentInfo.ItemBootPrioritySupport;
 				if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.ItemBootPrioritySupport)
 				{
 					InfoModel.ItemBootPriorityList.Clear();
-					List<SettingModel> list = BootDataAccess.Instance.CurrentInfo.ItemBootPriorityList.ToList();
-					Action<SettingModel> action = delegate(SettingModel p)
-					{
-						InfoModel.ItemBootPriorityList.Add(p);
-					};
-					list.ForEach(action);
+					BootDataAccess.Instance.CurrentInfo.ItemBootPriorityList.ToList().ForEach(p => InfoModel.ItemBootPriorityList.Add(p));
 					// The first entry becomes the selection, so the list read from CurrentInfo
 					// must hold at least one entry.
 					InfoModel.ItemBootPrioritySelectValue = InfoModel.ItemBootPriorityList.ElementAt(0).Value;
@@ -231,12 +192,7 @@ namespace LanvoLor.ViewModel
 			if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == InfoModel.ItemBootPrioritySupport && !BootDataAccess.Instance.CheckListEquals(InfoModel.ItemBootPriorityList, BootDataAccess.Instance.DefaultInfo.ItemBootPriorityList))
 			{
 				InfoModel.ItemBootPriorityList.Clear();
-				List<SettingModel> list = BootDataAccess.Instance.DefaultInfo.ItemBootPriorityList.ToList();
-				Action<SettingModel> action = delegate(SettingModel p)
-				{
-					InfoModel.ItemBootPriorityList.Add(p);
-				};
-				list.ForEach(action);
+				BootDataAccess.Instance.DefaultInfo.ItemBootPriorityList.ToList().ForEach(p => InfoModel.ItemBootPriorityList.Add(p));
 				// The selection goes back to the top entry of the default order.
 				InfoModel.ItemBootPrioritySelectValue = InfoModel.ItemBootPriorityList.ElementAt(0).Value;
 				InfoModel.ItemBootPrioritySelectIndex = 0;

@@ -45,11 +45,11 @@ namespace LanvoLor.ViewModel
 			{
 				this.InfoModel = new LANModel();
 			}
-			base.TabSupportType = (this.InfoModel.TabSupportType = LANDataAccess.Instance.CurrentInfo.TabSupportType);
+			base.TabSupportType = this.InfoModel.TabSupportType = LANDataAccess.Instance.CurrentInfo.TabSupportType;
 			if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != this.InfoModel.TabSupportType)
 			{
-				base.TabName = (this.InfoModel.TabName = LANDataAccess.Instance.CurrentInfo.TabName);
-				base.TabLaunchName = (this.InfoModel.TabLaunchName = LANDataAccess.Instance.CurrentInfo.TabLaunchName);
+				base.TabName = this.InfoModel.TabName = LANDataAccess.Instance.CurrentInfo.TabName;
+				base.TabLaunchName = this.InfoModel.TabLaunchName = LANDataAccess.Instance.CurrentInfo.TabLaunchName;
 				this.InfoModel.ItemWakeupOnLANSupport = LANDataAccess.Instance.CurrentInfo.ItemWakeupOnLANSupport;
 				if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != this.InfoModel.ItemWakeupOnLANSupport)
 				{

@@ -291,10 +291,8 @@ namespace LanvoLor.ViewModel
         /// </summary>
         private bool RebootSystem()
         {
-            IntPtr CurProcess = IntPtr.Zero;
-
             // Get the current process
-            CurProcess = GetCurrentProcess();
+            IntPtr CurProcess = GetCurrentProcess();
             if (IntPtr.Zero == CurProcess)
             {
                 return false;
@@ -328,9 +326,9 @@ namespace LanvoLor.ViewModel
             if (0 == AdjustTokenPrivileges(hProcessToken,
                                            0,
                                            ref tkp,
-                                           (int)0,
-                                           (IntPtr)(0),
-                                           (IntPtr)(0)))
+                                           0,
+                                           IntPtr.Zero,
+                                           IntPtr.Zero))
             {
                 CloseHandle(hProcessToken);
                 return false;
