@@ -93,7 +93,7 @@ namespace EltaLin
         [FieldOffset(0)]
         public ENUM_BOOT_SPEED_TYPE BootSpeedType;
         [FieldOffset(0)]
-        public ENUM_COMMON_ITEM_ENABLE BootPanleOpenPwrOnType;
+        public ENUM_COMMON_ITEM_ENABLE BootPanelOpenPwrOnType;
         [FieldOffset(0)]
         public ENUM_BOOT_USB_HDD_TYPE BootUSBMemoryType;
         [FieldOffset(0)]

@@ -15,7 +15,7 @@ namespace LanvoLor
         /// <summary>
         /// Last non-empty selection of the tab list; stays -1 until the user changes tabs.
         /// </summary>
-        int TabItemsListViewLastSelectdIndex = -1;
+        int TabItemsListViewLastSelectedIndex = -1;
         public MainWindow()
         {
             this.InitializeComponent();
@@ -49,11 +49,11 @@ namespace LanvoLor
             {
                 if (-1 == TabItemsListView.SelectedIndex)
                 {
-                    TabItemsListView.SelectedIndex = TabItemsListViewLastSelectdIndex;
+                    TabItemsListView.SelectedIndex = TabItemsListViewLastSelectedIndex;
                 }
                 else
                 {
-                    TabItemsListViewLastSelectdIndex = TabItemsListView.SelectedIndex;
+                    TabItemsListViewLastSelectedIndex = TabItemsListView.SelectedIndex;
                 }
             };
         }

@@ -127,15 +127,15 @@ namespace LanvoLor.DataAccess
             else
             {
                 //In the beginning, do not support to display this item
-                ENUM_COMMON_ITEM_SUPPORT bInstalled = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+                ENUM_COMMON_ITEM_SUPPORT tabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
 
                 //get tab support type
                 try
                 {
-                    // bInstalled starts as Support_Hide, so if the COM call returns without
+                    // tabSupportType starts as Support_Hide, so if the COM call returns without
                     // writing it the tab stays hidden.
-                    _AdvancedCOM.GetTabAdvancedSupportType(ref bInstalled);
-                    _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = bInstalled;
+                    _AdvancedCOM.GetTabAdvancedSupportType(ref tabSupportType);
+                    _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = tabSupportType;
                 }
                 catch
                 {

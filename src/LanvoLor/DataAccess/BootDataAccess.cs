@@ -218,8 +218,8 @@ namespace LanvoLor.DataAccess
                 _CurrentInfo.ItemPanelOpenPowerOnSupport = _DefaultInfo.ItemPanelOpenPowerOnSupport = infoCommon.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemPanelOpenPowerOnSupport)
                 {
-                    _CurrentInfo.ItemPanelOpenPowerOnValue = (int)infoCommon.CurrentSetting.BootPanleOpenPwrOnType;
-                    _DefaultInfo.ItemPanelOpenPowerOnValue = (int)infoCommon.DefaultSetting.BootPanleOpenPwrOnType;
+                    _CurrentInfo.ItemPanelOpenPowerOnValue = (int)infoCommon.CurrentSetting.BootPanelOpenPwrOnType;
+                    _DefaultInfo.ItemPanelOpenPowerOnValue = (int)infoCommon.DefaultSetting.BootPanelOpenPwrOnType;
                     _CurrentInfo.ItemPanelOpenPowerOnReboot = _DefaultInfo.ItemPanelOpenPowerOnReboot = (EnumTrueFalse)infoCommon.bNeedReboot;
                 }
             }
@@ -472,7 +472,7 @@ namespace LanvoLor.DataAccess
         public bool CheckListEquals(System.Collections.ObjectModel.ObservableCollection<SettingModel> first
             , System.Collections.ObjectModel.ObservableCollection<SettingModel> second)
         {
-            bool boolIsEqule = true;
+            bool isEqual = true;
             // Returns true for the same instance, including when both are null. Otherwise the
             // lists are compared by position and Value only, so order matters.
             if (first == second)
@@ -487,11 +487,11 @@ namespace LanvoLor.DataAccess
             {
                 if (first.ElementAt(i).Value != second.ElementAt(i).Value)
                 {
-                    boolIsEqule = false;
+                    isEqual = false;
                     break;
                 }
             }
-            return boolIsEqule;
+            return isEqual;
         }
         #endregion
     }

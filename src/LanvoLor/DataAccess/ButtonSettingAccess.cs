@@ -264,7 +264,7 @@ namespace LanvoLor.DataAccess
                         // instead of appending to them.
                         this._CurrentInfo.ItemSOLVIMEXButtonList.Clear();
                         this._DefaultInfo.ItemSOLVIMEXButtonList.Clear();
-                        Application pAppl = Application.Current;
+                        Application app = Application.Current;
                         for (int nIndex = 0; nIndex < currentArray.Length; nIndex++)
                         {
                             SOLVIMEXButtonModel current = new SOLVIMEXButtonModel();
@@ -273,11 +273,11 @@ namespace LanvoLor.DataAccess
                             {
                                 // FindResource throws when a key is missing. That exception lands
                                 // in the inner catch and hides the whole button section.
-                                current.Text = (string)pAppl.FindResource(ENUM_FUNCTION_BUTTON_TYPE.Function_Button_Presentation.ToString());
+                                current.Text = (string)app.FindResource(ENUM_FUNCTION_BUTTON_TYPE.Function_Button_Presentation.ToString());
                             }
                             else
                             {   
-                                current.Text = (string)pAppl.FindResource(currentArray[nIndex].ButtonName.ToString());
+                                current.Text = (string)app.FindResource(currentArray[nIndex].ButtonName.ToString());
                             }
                             current.Value = (int)currentArray[nIndex].ButtonName;
                             current.DefaultFunctionList.Clear();
@@ -290,7 +290,7 @@ namespace LanvoLor.DataAccess
                                 {
                                     current.DefaultFunctionList.Add(new SettingModel
                                     {
-                                        Text = (string)pAppl.FindResource(struArrayDefApp[i].ToString()),
+                                        Text = (string)app.FindResource(struArrayDefApp[i].ToString()),
                                         Value = (int)struArrayDefApp[i]
                                     });
                                 }

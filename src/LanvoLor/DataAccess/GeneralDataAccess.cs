@@ -227,19 +227,19 @@ namespace LanvoLor.DataAccess
         /// <summary>
         /// 获取当前产品的版本号
         /// </summary>
-        public string GetApplicatonVersion()
+        public string GetApplicationVersion()
         {
             // Stays empty when the query throws, including before ToGetData has obtained the COM
             // object.
-            string strApplicatonVersion = string.Empty;
+            string strApplicationVersion = string.Empty;
 
             try
             {
-                _GeneralCOM.GetTSSVersionInfo(ref strApplicatonVersion);
+                _GeneralCOM.GetTSSVersionInfo(ref strApplicationVersion);
             }
             catch { }
 
-            return strApplicatonVersion;
+            return strApplicationVersion;
         }
         #endregion
 

@@ -361,23 +361,23 @@ namespace LanvoLor.DataAccess
             // Stays true only if every attempted write succeeds. Items that were skipped do not
             // affect it.
             bool isSuccess = true;
-            HDDProtectionModel infomation = infoModel as HDDProtectionModel;
+            HDDProtectionModel userModel = infoModel as HDDProtectionModel;
 
             #region InfoTab
             // Only items whose support is exactly Support_Show are written, and only when the
             // value differs from the cached current value. Any other support state makes the item
             // read-only here.
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemHDDProtectionSupport
-                && infomation.ItemHDDProtectionValue != _CurrentInfo.ItemHDDProtectionValue)
+                && userModel.ItemHDDProtectionValue != _CurrentInfo.ItemHDDProtectionValue)
             {
                 try
                 {
                     // The int from the model is cast straight to the COM enum, so it must be one
                     // of that enum's values.
-                    _HDDProtectionCOM.SetHDDProtectionEnableType((EltaLin.ENUM_COMMON_ITEM_ENABLE)infomation.ItemHDDProtectionValue);
+                    _HDDProtectionCOM.SetHDDProtectionEnableType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemHDDProtectionValue);
                     // The cache is updated only after the COM write returns. The next comparison
                     // then treats the new value as unchanged.
-                    _CurrentInfo.ItemHDDProtectionValue = infomation.ItemHDDProtectionValue;
+                    _CurrentInfo.ItemHDDProtectionValue = userModel.ItemHDDProtectionValue;
 
                     // The restart flag is only ever raised here, never cleared. One
                     // reboot-requiring change keeps it set for the rest of the session.
@@ -391,7 +391,7 @@ namespace LanvoLor.DataAccess
                     // On failure the caller's model is rolled back to the last value known to be
                     // applied, so the page can show the real setting. The remaining items are
                     // still attempted.
-                    infomation.ItemHDDProtectionValue = _CurrentInfo.ItemHDDProtectionValue;
+                    userModel.ItemHDDProtectionValue = _CurrentInfo.ItemHDDProtectionValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -399,12 +399,12 @@ namespace LanvoLor.DataAccess
                 }
             }
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemHDDProtectionMessageSupport
-                && infomation.ItemHDDProtectionMessageValue != _CurrentInfo.ItemHDDProtectionMessageValue)
+                && userModel.ItemHDDProtectionMessageValue != _CurrentInfo.ItemHDDProtectionMessageValue)
             {
                 try
                 {
-                    _HDDProtectionCOM.SetHDDProtectionMessageType((EltaLin.ENUM_COMMON_ITEM_ENABLE)infomation.ItemHDDProtectionMessageValue);
-                    _CurrentInfo.ItemHDDProtectionMessageValue = infomation.ItemHDDProtectionMessageValue;
+                    _HDDProtectionCOM.SetHDDProtectionMessageType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemHDDProtectionMessageValue);
+                    _CurrentInfo.ItemHDDProtectionMessageValue = userModel.ItemHDDProtectionMessageValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemHDDProtectionMessageReboot && !App.IsNeedRestart)
                     {
@@ -413,7 +413,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemHDDProtectionMessageValue = _CurrentInfo.ItemHDDProtectionMessageValue;
+                    userModel.ItemHDDProtectionMessageValue = _CurrentInfo.ItemHDDProtectionMessageValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -421,12 +421,12 @@ namespace LanvoLor.DataAccess
                 }
             }
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemDisplayIconSupport
-                && infomation.ItemDisplayIconValue != _CurrentInfo.ItemDisplayIconValue)
+                && userModel.ItemDisplayIconValue != _CurrentInfo.ItemDisplayIconValue)
             {
                 try
                 {
-                    _HDDProtectionCOM.SetHDDProtectionDisplayIconType((EltaLin.ENUM_COMMON_ITEM_ENABLE)infomation.ItemDisplayIconValue);
-                    _CurrentInfo.ItemDisplayIconValue = infomation.ItemDisplayIconValue;
+                    _HDDProtectionCOM.SetHDDProtectionDisplayIconType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemDisplayIconValue);
+                    _CurrentInfo.ItemDisplayIconValue = userModel.ItemDisplayIconValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemDisplayIconReboot && !App.IsNeedRestart)
                     {
@@ -435,7 +435,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemDisplayIconValue = _CurrentInfo.ItemDisplayIconValue;
+                    userModel.ItemDisplayIconValue = _CurrentInfo.ItemDisplayIconValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -445,14 +445,14 @@ namespace LanvoLor.DataAccess
 
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemDetectionBatterySupport
-                && infomation.ItemDetectionBatteryValue != _CurrentInfo.ItemDetectionBatteryValue)
+                && userModel.ItemDetectionBatteryValue != _CurrentInfo.ItemDetectionBatteryValue)
             {
                 try
                 {
                     // Detection levels travel as ints in the model and are cast to the level enum
                     // only at the COM boundary.
-                    _HDDProtectionCOM.SetHDDProtectionLevelBatteryType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)infomation.ItemDetectionBatteryValue);
-                    _CurrentInfo.ItemDetectionBatteryValue = infomation.ItemDetectionBatteryValue;
+                    _HDDProtectionCOM.SetHDDProtectionLevelBatteryType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)userModel.ItemDetectionBatteryValue);
+                    _CurrentInfo.ItemDetectionBatteryValue = userModel.ItemDetectionBatteryValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemDetectionBatteryReboot && !App.IsNeedRestart)
                     {
@@ -461,7 +461,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemDetectionBatteryValue = _CurrentInfo.ItemDetectionBatteryValue;
+                    userModel.ItemDetectionBatteryValue = _CurrentInfo.ItemDetectionBatteryValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -470,12 +470,12 @@ namespace LanvoLor.DataAccess
             }
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemDetectionACSupport
-                && infomation.ItemDetectionACValue != _CurrentInfo.ItemDetectionACValue)
+                && userModel.ItemDetectionACValue != _CurrentInfo.ItemDetectionACValue)
             {
                 try
                 {
-                    _HDDProtectionCOM.SetHDDProtectionLevelACType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)infomation.ItemDetectionACValue);
-                    _CurrentInfo.ItemDetectionACValue = infomation.ItemDetectionACValue;
+                    _HDDProtectionCOM.SetHDDProtectionLevelACType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)userModel.ItemDetectionACValue);
+                    _CurrentInfo.ItemDetectionACValue = userModel.ItemDetectionACValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemDetectionACReboot && !App.IsNeedRestart)
                     {
@@ -484,7 +484,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemDetectionACValue = _CurrentInfo.ItemDetectionACValue;
+                    userModel.ItemDetectionACValue = _CurrentInfo.ItemDetectionACValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -493,12 +493,12 @@ namespace LanvoLor.DataAccess
             }
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemDetectionTabletSupport
-                && infomation.ItemDetectionTabletValue != _CurrentInfo.ItemDetectionTabletValue)
+                && userModel.ItemDetectionTabletValue != _CurrentInfo.ItemDetectionTabletValue)
             {
                 try
                 {
-                    _HDDProtectionCOM.SetHDDProtectionLevelTabletType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)infomation.ItemDetectionTabletValue);
-                    _CurrentInfo.ItemDetectionTabletValue = infomation.ItemDetectionTabletValue;
+                    _HDDProtectionCOM.SetHDDProtectionLevelTabletType((EltaLin.ENUM_HDD_PROTECTION_DETECTION_LEVEL)userModel.ItemDetectionTabletValue);
+                    _CurrentInfo.ItemDetectionTabletValue = userModel.ItemDetectionTabletValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemDetectionTabletReboot && !App.IsNeedRestart)
                     {
@@ -507,7 +507,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemDetectionTabletValue = _CurrentInfo.ItemDetectionTabletValue;
+                    userModel.ItemDetectionTabletValue = _CurrentInfo.ItemDetectionTabletValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -516,13 +516,13 @@ namespace LanvoLor.DataAccess
             }
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemRaisedACDisconnectedSupport
-                && infomation.ItemRaisedACDisconnectedValue != _CurrentInfo.ItemRaisedACDisconnectedValue)
+                && userModel.ItemRaisedACDisconnectedValue != _CurrentInfo.ItemRaisedACDisconnectedValue)
             {
                 try
                 {
                     // The bool is sent as 1 for true and 0 for false, cast to the enable enum.
-                    _HDDProtectionCOM.SetHDDProtectionRaisedACDisconnectedType((EltaLin.ENUM_COMMON_ITEM_ENABLE)((infomation.ItemRaisedACDisconnectedValue) ? 1 : 0));
-                    _CurrentInfo.ItemRaisedACDisconnectedValue = infomation.ItemRaisedACDisconnectedValue;
+                    _HDDProtectionCOM.SetHDDProtectionRaisedACDisconnectedType((EltaLin.ENUM_COMMON_ITEM_ENABLE)((userModel.ItemRaisedACDisconnectedValue) ? 1 : 0));
+                    _CurrentInfo.ItemRaisedACDisconnectedValue = userModel.ItemRaisedACDisconnectedValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemRaisedACDisconnectedReboot && !App.IsNeedRestart)
                     {
@@ -531,7 +531,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemRaisedACDisconnectedValue = _CurrentInfo.ItemRaisedACDisconnectedValue;
+                    userModel.ItemRaisedACDisconnectedValue = _CurrentInfo.ItemRaisedACDisconnectedValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -540,12 +540,12 @@ namespace LanvoLor.DataAccess
             }
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemRaisedLidClosedSupport
-                && infomation.ItemRaisedLidClosedValue != _CurrentInfo.ItemRaisedLidClosedValue)
+                && userModel.ItemRaisedLidClosedValue != _CurrentInfo.ItemRaisedLidClosedValue)
             {
                 try
                 {
-                    _HDDProtectionCOM.SetHDDProtectionRaisedLidClosedType((EltaLin.ENUM_COMMON_ITEM_ENABLE)((infomation.ItemRaisedLidClosedValue) ? 1 : 0));
-                    _CurrentInfo.ItemRaisedLidClosedValue = infomation.ItemRaisedLidClosedValue;
+                    _HDDProtectionCOM.SetHDDProtectionRaisedLidClosedType((EltaLin.ENUM_COMMON_ITEM_ENABLE)((userModel.ItemRaisedLidClosedValue) ? 1 : 0));
+                    _CurrentInfo.ItemRaisedLidClosedValue = userModel.ItemRaisedLidClosedValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemRaisedLidClosedReboot && !App.IsNeedRestart)
                     {
@@ -554,7 +554,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    infomation.ItemRaisedLidClosedValue = _CurrentInfo.ItemRaisedLidClosedValue;
+                    userModel.ItemRaisedLidClosedValue = _CurrentInfo.ItemRaisedLidClosedValue;
                     if (isSuccess)
                     {
                         isSuccess = false;
@@ -571,7 +571,7 @@ namespace LanvoLor.DataAccess
         /// <summary>
         /// 启动3D Viewer
         /// </summary>
-        public void Lanuch3DViewer()
+        public void Launch3DViewer()
         {
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemButton3DViewerSupport)
             {

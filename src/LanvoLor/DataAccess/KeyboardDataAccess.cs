@@ -131,25 +131,25 @@ namespace LanvoLor.DataAccess
 
             _CurrentInfo.TabName = _DefaultInfo.TabName = LeftButtonName.Keyboard;
 
-            STRUCT_COMMON_ITEM_INFOR strKeyboardInfo = new STRUCT_COMMON_ITEM_INFOR();
+            STRUCT_COMMON_ITEM_INFOR keyboardInfo = new STRUCT_COMMON_ITEM_INFOR();
             //获取Keyboard function keys mode
             try
             {
-                _KeyboardCOM.GetKeyboardFunctionKeysType(ref strKeyboardInfo);
-                _CurrentInfo.ItemFunctionKeysModeSupport = _DefaultInfo.ItemFunctionKeysModeSupport = strKeyboardInfo.IsSupport;
+                _KeyboardCOM.GetKeyboardFunctionKeysType(ref keyboardInfo);
+                _CurrentInfo.ItemFunctionKeysModeSupport = _DefaultInfo.ItemFunctionKeysModeSupport = keyboardInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemFunctionKeysModeSupport)
                 {
-                    _CurrentInfo.ItemFunctionKeysModeValue = (int)strKeyboardInfo.CurrentSetting.KeyboardFunctionKeysType;
-                    _DefaultInfo.ItemFunctionKeysModeValue = (int)strKeyboardInfo.DefaultSetting.KeyboardFunctionKeysType;
+                    _CurrentInfo.ItemFunctionKeysModeValue = (int)keyboardInfo.CurrentSetting.KeyboardFunctionKeysType;
+                    _DefaultInfo.ItemFunctionKeysModeValue = (int)keyboardInfo.DefaultSetting.KeyboardFunctionKeysType;
                     // The component reports one reboot flag, and it is shared by the current and
                     // default copies.
-                    _CurrentInfo.ItemFunctionKeysModeReboot = _DefaultInfo.ItemFunctionKeysModeReboot = (EnumTrueFalse)strKeyboardInfo.bNeedReboot;
+                    _CurrentInfo.ItemFunctionKeysModeReboot = _DefaultInfo.ItemFunctionKeysModeReboot = (EnumTrueFalse)keyboardInfo.bNeedReboot;
                 
                     // Clearing first stops repeated ToGetData calls from duplicating entries. Both
                     // lists then hold the same SettingModel objects.
                     _CurrentInfo.ItemFunctionKeysModeList.Clear();
                     _DefaultInfo.ItemFunctionKeysModeList.Clear();
-                    InitFunctionKeysModeList(strKeyboardInfo.iSupportTypes).ForEach(p =>
+                    InitFunctionKeysModeList(keyboardInfo.iSupportTypes).ForEach(p =>
                     {
                         _CurrentInfo.ItemFunctionKeysModeList.Add(p);
                         _DefaultInfo.ItemFunctionKeysModeList.Add(p);
@@ -162,13 +162,13 @@ namespace LanvoLor.DataAccess
             ////***获取WakeupOnKeyboard设置信息
              try
             {
-                _KeyboardCOM.GetKeyboardWakeUpType(ref strKeyboardInfo);
-                _CurrentInfo.ItemWakeupOnKeyboardSupport = _DefaultInfo.ItemWakeupOnKeyboardSupport = strKeyboardInfo.IsSupport;
+                _KeyboardCOM.GetKeyboardWakeUpType(ref keyboardInfo);
+                _CurrentInfo.ItemWakeupOnKeyboardSupport = _DefaultInfo.ItemWakeupOnKeyboardSupport = keyboardInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemWakeupOnKeyboardSupport)
                 {
-                    _CurrentInfo.ItemWakeupOnKeyboardValue = (int)strKeyboardInfo.CurrentSetting.KeyboardWakeUpType;
-                    _DefaultInfo.ItemWakeupOnKeyboardValue = (int)strKeyboardInfo.DefaultSetting.KeyboardWakeUpType;
-                    _DefaultInfo.ItemWakeupOnKeyboardReboot = _CurrentInfo.ItemWakeupOnKeyboardReboot = (EnumTrueFalse)strKeyboardInfo.bNeedReboot;                   
+                    _CurrentInfo.ItemWakeupOnKeyboardValue = (int)keyboardInfo.CurrentSetting.KeyboardWakeUpType;
+                    _DefaultInfo.ItemWakeupOnKeyboardValue = (int)keyboardInfo.DefaultSetting.KeyboardWakeUpType;
+                    _DefaultInfo.ItemWakeupOnKeyboardReboot = _CurrentInfo.ItemWakeupOnKeyboardReboot = (EnumTrueFalse)keyboardInfo.bNeedReboot;                   
                 }
                  
             }
@@ -197,15 +197,15 @@ namespace LanvoLor.DataAccess
             // Reads _CurrentInfo directly, so data must already be loaded through CurrentInfo or
             // ToGetData.
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Show != _CurrentInfo.TabSupportType) { return false; }
-            KeyboardModel StrKeyboardTemp = infoModel as KeyboardModel;
-            if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemFunctionKeysModeSupport && StrKeyboardTemp.ItemFunctionKeysModeValue != _CurrentInfo.ItemFunctionKeysModeValue)
+            KeyboardModel userModel = infoModel as KeyboardModel;
+            if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemFunctionKeysModeSupport && userModel.ItemFunctionKeysModeValue != _CurrentInfo.ItemFunctionKeysModeValue)
             {
                 try
                 {
-                    _KeyboardCOM.SetKeyboardFunctionKeysType((ENUM_KEYBOARD_FUNCTION_KEYS_TYPE)StrKeyboardTemp.ItemFunctionKeysModeValue);
+                    _KeyboardCOM.SetKeyboardFunctionKeysType((ENUM_KEYBOARD_FUNCTION_KEYS_TYPE)userModel.ItemFunctionKeysModeValue);
                     // The current value is updated only after the component accepts it. Later
                     // comparisons and rollbacks therefore use the value in effect.
-                    _CurrentInfo.ItemFunctionKeysModeValue = StrKeyboardTemp.ItemFunctionKeysModeValue;
+                    _CurrentInfo.ItemFunctionKeysModeValue = userModel.ItemFunctionKeysModeValue;
                     // The restart flag is only ever raised here, never cleared.
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemFunctionKeysModeReboot && !App.IsNeedRestart)
                     {
@@ -216,17 +216,17 @@ namespace LanvoLor.DataAccess
                 {
                     // Puts the caller's model back to the value still in effect, so the view stops
                     // showing the rejected one.
-                    StrKeyboardTemp.ItemFunctionKeysModeValue = _CurrentInfo.ItemFunctionKeysModeValue;
+                    userModel.ItemFunctionKeysModeValue = _CurrentInfo.ItemFunctionKeysModeValue;
                     if (bSuccess) { bSuccess = false; }
 
                 }
             }
-            if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemWakeupOnKeyboardSupport && StrKeyboardTemp.ItemWakeupOnKeyboardValue != _CurrentInfo.ItemWakeupOnKeyboardValue)
+            if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemWakeupOnKeyboardSupport && userModel.ItemWakeupOnKeyboardValue != _CurrentInfo.ItemWakeupOnKeyboardValue)
             {
                 try
                 {
-                    _KeyboardCOM.SetKeyboardWakeUpType((ENUM_COMMON_ITEM_ENABLE)StrKeyboardTemp.ItemWakeupOnKeyboardValue);
-                    _CurrentInfo.ItemWakeupOnKeyboardValue = StrKeyboardTemp.ItemWakeupOnKeyboardValue;
+                    _KeyboardCOM.SetKeyboardWakeUpType((ENUM_COMMON_ITEM_ENABLE)userModel.ItemWakeupOnKeyboardValue);
+                    _CurrentInfo.ItemWakeupOnKeyboardValue = userModel.ItemWakeupOnKeyboardValue;
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemWakeupOnKeyboardReboot && !App.IsNeedRestart)
                     {
                         App.IsNeedRestart = true;
@@ -234,7 +234,7 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    StrKeyboardTemp.ItemWakeupOnKeyboardValue = _CurrentInfo.ItemWakeupOnKeyboardValue;
+                    userModel.ItemWakeupOnKeyboardValue = _CurrentInfo.ItemWakeupOnKeyboardValue;
                     if (bSuccess) { bSuccess = false; }
                 }
             }
@@ -253,16 +253,16 @@ namespace LanvoLor.DataAccess
             // Maps support bits to list entries: bit 1 gives Value 1, bit 2 gives Value 2. For
             // example, iSupportTypes 3 lists both, special mode first. A value of 0 gives an empty
             // list.
-            var listTemp = new List<SettingModel>();
-            var winApp = System.Windows.Application.Current;
+            var items = new List<SettingModel>();
+            var app = System.Windows.Application.Current;
             //先添Keyboard_Special_Function_Mode...
             if ((iSupportTypes & (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode) != 0)
             {
                 // FindResource throws when the key is missing, and the caller's catch then hides
                 // the item. Value is what gets cast to ENUM_KEYBOARD_FUNCTION_KEYS_TYPE on save.
-                listTemp.Add(new SettingModel()
+                items.Add(new SettingModel()
                 {
-                    Text = (string)winApp.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode.ToString()),
+                    Text = (string)app.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode.ToString()),
                     Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Special_Function_Mode
                 });
             }
@@ -270,13 +270,13 @@ namespace LanvoLor.DataAccess
             //再添加Keyboard_Standard_F1_F12_Mode...
             if ((iSupportTypes & (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode) != 0)
             {
-                listTemp.Add(new SettingModel()
+                items.Add(new SettingModel()
                 {
-                    Text = (string)winApp.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode.ToString()),
+                    Text = (string)app.FindResource(ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode.ToString()),
                     Value = (int)ENUM_KEYBOARD_FUNCTION_KEYS_TYPE.Keyboard_Standard_F1_F12_Mode
                 });
             }
-            return listTemp;
+            return items;
         }
 
     }

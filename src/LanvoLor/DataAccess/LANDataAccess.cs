@@ -124,18 +124,18 @@ namespace LanvoLor.DataAccess
             // One struct serves both queries. GetBuiltInLANType overwrites it through ref, and if
             // that call throws, the catch hides the item. Values left over from the
             // wake-on-network read are therefore never taken as built-in adapter values.
-            EltaLin.STRUCT_COMMON_ITEM_INFOR stnInfor = new EltaLin.STRUCT_COMMON_ITEM_INFOR();
+            EltaLin.STRUCT_COMMON_ITEM_INFOR structInfo = new EltaLin.STRUCT_COMMON_ITEM_INFOR();
             try
             {
-                _LANCOM.GetWakeupOnLANType(ref stnInfor);
-                _CurrentInfo.ItemWakeupOnLANSupport = _DefaultInfo.ItemWakeupOnLANSupport = stnInfor.IsSupport;
+                _LANCOM.GetWakeupOnLANType(ref structInfo);
+                _CurrentInfo.ItemWakeupOnLANSupport = _DefaultInfo.ItemWakeupOnLANSupport = structInfo.IsSupport;
                 // Values and the restart flag are read only for an item that is not hidden. A
                 // hidden item keeps its model defaults.
                 if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemWakeupOnLANSupport)
                 {
-                    _CurrentInfo.ItemWakeupOnLANValue = (int)stnInfor.CurrentSetting.WakeupOnLANType;
-                    _DefaultInfo.ItemWakeupOnLANValue = (int)stnInfor.DefaultSetting.WakeupOnLANType;
-                    _CurrentInfo.ItemWakeupOnLANReboot = _DefaultInfo.ItemWakeupOnLANReboot = (LanvoLor.Base.EnumTrueFalse)stnInfor.bNeedReboot;
+                    _CurrentInfo.ItemWakeupOnLANValue = (int)structInfo.CurrentSetting.WakeupOnLANType;
+                    _DefaultInfo.ItemWakeupOnLANValue = (int)structInfo.DefaultSetting.WakeupOnLANType;
+                    _CurrentInfo.ItemWakeupOnLANReboot = _DefaultInfo.ItemWakeupOnLANReboot = (LanvoLor.Base.EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -145,13 +145,13 @@ namespace LanvoLor.DataAccess
 
             try
             {
-                _LANCOM.GetBuiltInLANType(ref stnInfor);
-                _CurrentInfo.ItemBuiltInLANSupport = _DefaultInfo.ItemBuiltInLANSupport = stnInfor.IsSupport;
+                _LANCOM.GetBuiltInLANType(ref structInfo);
+                _CurrentInfo.ItemBuiltInLANSupport = _DefaultInfo.ItemBuiltInLANSupport = structInfo.IsSupport;
                 if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemBuiltInLANSupport)
                 {
-                    _CurrentInfo.ItemBuiltInLANValue = (int)stnInfor.CurrentSetting.BuiltInLANType;
-                    _DefaultInfo.ItemBuiltInLANValue = (int)stnInfor.DefaultSetting.BuiltInLANType;
-                    _CurrentInfo.ItemBuiltInLANReboot = _DefaultInfo.ItemBuiltInLANReboot = (LanvoLor.Base.EnumTrueFalse)stnInfor.bNeedReboot;
+                    _CurrentInfo.ItemBuiltInLANValue = (int)structInfo.CurrentSetting.BuiltInLANType;
+                    _DefaultInfo.ItemBuiltInLANValue = (int)structInfo.DefaultSetting.BuiltInLANType;
+                    _CurrentInfo.ItemBuiltInLANReboot = _DefaultInfo.ItemBuiltInLANReboot = (LanvoLor.Base.EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -190,21 +190,21 @@ namespace LanvoLor.DataAccess
 
             //Save Success
             bool bIsSuccessful = true;
-            LanvoLor.Model.LANModel tempInfo = infoModel as LanvoLor.Model.LANModel;
+            LanvoLor.Model.LANModel userModel = infoModel as LanvoLor.Model.LANModel;
 
 
             // Each item is saved on its own. A failed wake-on-network write still lets the
             // built-in adapter write go ahead, and the result is false if either write fails.
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemWakeupOnLANSupport)
             {
-                if (tempInfo.ItemWakeupOnLANValue != _CurrentInfo.ItemWakeupOnLANValue)
+                if (userModel.ItemWakeupOnLANValue != _CurrentInfo.ItemWakeupOnLANValue)
                 {
                     try
                     {
-                        _LANCOM.SetWakeupOnLANType((EltaLin.ENUM_COMMON_ITEM_ENABLE)tempInfo.ItemWakeupOnLANValue);
+                        _LANCOM.SetWakeupOnLANType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemWakeupOnLANValue);
                         // Updated only after the set call returns, so _CurrentInfo keeps matching
                         // what the firmware accepted.
-                        _CurrentInfo.ItemWakeupOnLANValue = tempInfo.ItemWakeupOnLANValue;
+                        _CurrentInfo.ItemWakeupOnLANValue = userModel.ItemWakeupOnLANValue;
                         // The restart flag is only ever raised here, never cleared.
                         if (LanvoLor.Base.EnumTrueFalse.Enum_True == _CurrentInfo.ItemWakeupOnLANReboot)
                         {
@@ -218,7 +218,7 @@ namespace LanvoLor.DataAccess
                     {
                         // Rolls the caller's model back to the last value the firmware accepted,
                         // so the page shows what is really stored.
-                        tempInfo.ItemWakeupOnLANValue = _CurrentInfo.ItemWakeupOnLANValue;
+                        userModel.ItemWakeupOnLANValue = _CurrentInfo.ItemWakeupOnLANValue;
                         if (bIsSuccessful)
                         {
                             bIsSuccessful = false;
@@ -228,14 +228,14 @@ namespace LanvoLor.DataAccess
             }
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemBuiltInLANSupport)
             {
-                if (tempInfo.ItemBuiltInLANValue != _CurrentInfo.ItemBuiltInLANValue)
+                if (userModel.ItemBuiltInLANValue != _CurrentInfo.ItemBuiltInLANValue)
                 {
                     try
                     {
-                        _LANCOM.SetBuiltInLANType((EltaLin.ENUM_COMMON_ITEM_ENABLE)tempInfo.ItemBuiltInLANValue);
+                        _LANCOM.SetBuiltInLANType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemBuiltInLANValue);
                         // Updated only after the set call returns, so _CurrentInfo keeps matching
                         // what the firmware accepted.
-                        _CurrentInfo.ItemBuiltInLANValue = tempInfo.ItemBuiltInLANValue;
+                        _CurrentInfo.ItemBuiltInLANValue = userModel.ItemBuiltInLANValue;
                         if (LanvoLor.Base.EnumTrueFalse.Enum_True == _CurrentInfo.ItemBuiltInLANReboot)
                         {
                             if (!App.IsNeedRestart)
@@ -248,7 +248,7 @@ namespace LanvoLor.DataAccess
                     {
                         // Rolls the caller's model back to the last accepted value, as for
                         // wake-on-network above.
-                        tempInfo.ItemBuiltInLANValue = _CurrentInfo.ItemBuiltInLANValue;
+                        userModel.ItemBuiltInLANValue = _CurrentInfo.ItemBuiltInLANValue;
                         if (bIsSuccessful)
                         {
                             bIsSuccessful = false;

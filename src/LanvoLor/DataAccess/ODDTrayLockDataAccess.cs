@@ -211,41 +211,41 @@ namespace LanvoLor.DataAccess
         /// </summary>
         private List<SettingModel> InitLockTimeList()
         {
-            List<SettingModel> pObj = new List<SettingModel>();
-            Application pApp = Application.Current;
-            pObj.Add(new SettingModel
+            List<SettingModel> items = new List<SettingModel>();
+            Application app = Application.Current;
+            items.Add(new SettingModel
             {
-                Text = (string)pApp.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1.ToString()),
+                Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1.ToString()),
                 Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_1
             });
 
-            pObj.Add(new SettingModel
+            items.Add(new SettingModel
             {
-                Text = (string)pApp.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3.ToString()),
+                Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3.ToString()),
                 Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_3
             });
 
-            pObj.Add(new SettingModel
+            items.Add(new SettingModel
             {
-                Text = (string)pApp.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5.ToString()),
+                Text = (string)app.FindResource(ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5.ToString()),
                 Value = (int)ENUM_ODD_TRAY_LOCK_TYPE.ODD_Tray_Lock_Time_5
             });
 
-            return pObj;
+            return items;
         }
 
         public bool IsODDTrayLockServiceAbnormal()
         {
-            int nRes = 0;
+            int nServiceIsAbnormal = 0;
             try
             {
-                _ODDTrayLockCOM.CheckODDTrayLockService(ref nRes);
+                _ODDTrayLockCOM.CheckODDTrayLockService(ref nServiceIsAbnormal);
             }
             catch
             { }
-            // Only a reported value of exactly 1 returns true. A COM failure leaves nRes at 0,
-            // which returns false.
-            if (nRes != 1)
+            // Only a reported value of exactly 1 returns true. A COM failure leaves
+            // nServiceIsAbnormal at 0, which returns false.
+            if (nServiceIsAbnormal != 1)
             {
                 return false;
             }

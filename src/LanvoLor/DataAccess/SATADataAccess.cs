@@ -129,21 +129,21 @@ namespace LanvoLor.DataAccess
             _CurrentInfo.TabName = _DefaultInfo.TabName = LeftButtonName.SATA;
 
             #region eSATA
-            STRUCT_COMMON_ITEM_INFOR tmpStruct = new STRUCT_COMMON_ITEM_INFOR();
+            STRUCT_COMMON_ITEM_INFOR structInfo = new STRUCT_COMMON_ITEM_INFOR();
             // Each item has its own try block, so a failure hides only that item and the other
             // item is still read.
             try
             {
-                _SATACOM.GetESATAType(ref tmpStruct);
+                _SATACOM.GetESATAType(ref structInfo);
 
-                _CurrentInfo.ItemESATASupport = _DefaultInfo.ItemESATASupport = tmpStruct.IsSupport;
+                _CurrentInfo.ItemESATASupport = _DefaultInfo.ItemESATASupport = structInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemESATASupport)
                 {
                     // Current and default values come from the same call. The support and reboot
                     // flags are copied to both models, so the models differ only in these values.
-                    _CurrentInfo.ItemESATAValue = (int)tmpStruct.CurrentSetting.SATAeSATAType;
-                    _DefaultInfo.ItemESATAValue = (int)tmpStruct.DefaultSetting.SATAeSATAType;
-                    _CurrentInfo.ItemESATAReboot = _DefaultInfo.ItemESATAReboot = (EnumTrueFalse)(tmpStruct.bNeedReboot);
+                    _CurrentInfo.ItemESATAValue = (int)structInfo.CurrentSetting.SATAeSATAType;
+                    _DefaultInfo.ItemESATAValue = (int)structInfo.DefaultSetting.SATAeSATAType;
+                    _CurrentInfo.ItemESATAReboot = _DefaultInfo.ItemESATAReboot = (EnumTrueFalse)(structInfo.bNeedReboot);
                 }
             }
             catch
@@ -155,14 +155,14 @@ namespace LanvoLor.DataAccess
             #region SATA Interface
             try
             {
-                _SATACOM.GetSATAInterfaceSettingType(ref tmpStruct);
+                _SATACOM.GetSATAInterfaceSettingType(ref structInfo);
 
-                _CurrentInfo.ItemSATAInterfaceSupport = _DefaultInfo.ItemSATAInterfaceSupport = tmpStruct.IsSupport;
+                _CurrentInfo.ItemSATAInterfaceSupport = _DefaultInfo.ItemSATAInterfaceSupport = structInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemSATAInterfaceSupport)
                 {
-                    _CurrentInfo.ItemSATAInterfaceValue = (int)tmpStruct.CurrentSetting.SATAInterfaceSettingType;
-                    _DefaultInfo.ItemSATAInterfaceValue = (int)tmpStruct.DefaultSetting.SATAInterfaceSettingType;
-                    _CurrentInfo.ItemSATAInterfaceReboot = _DefaultInfo.ItemSATAInterfaceReboot = (EnumTrueFalse)(tmpStruct.bNeedReboot);
+                    _CurrentInfo.ItemSATAInterfaceValue = (int)structInfo.CurrentSetting.SATAInterfaceSettingType;
+                    _DefaultInfo.ItemSATAInterfaceValue = (int)structInfo.DefaultSetting.SATAInterfaceSettingType;
+                    _CurrentInfo.ItemSATAInterfaceReboot = _DefaultInfo.ItemSATAInterfaceReboot = (EnumTrueFalse)(structInfo.bNeedReboot);
 
                     // The lists are cleared first so a reload does not duplicate entries. Both
                     // models receive the same SettingModel objects.
@@ -170,7 +170,7 @@ namespace LanvoLor.DataAccess
                     _DefaultInfo.ItemSATAInterfaceList.Clear();
                     // If a resource text is missing, FindResource throws. The catch below then
                     // hides the interface item and leaves its lists empty.
-                    InitSATAInterfaceSettingList(tmpStruct.iSupportTypes).ForEach(p =>
+                    InitSATAInterfaceSettingList(structInfo.iSupportTypes).ForEach(p =>
                     {
                         _CurrentInfo.ItemSATAInterfaceList.Add(p);
                         _DefaultInfo.ItemSATAInterfaceList.Add(p);
@@ -204,13 +204,13 @@ namespace LanvoLor.DataAccess
         private List<SettingModel> InitSATAInterfaceSettingList(int iSupportTypes)
         {
             List<SettingModel> retList = new List<SettingModel>();
-            System.Windows.Application itemApp = System.Windows.Application.Current;
+            System.Windows.Application app = System.Windows.Application.Current;
 
             if ((iSupportTypes & (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life) != 0)
             {
                 retList.Add(new SettingModel()
                 {
-                    Text = itemApp.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life.ToString()) as string,
+                    Text = app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life.ToString()) as string,
                     Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Battery_Life
                 });
             }
@@ -218,7 +218,7 @@ namespace LanvoLor.DataAccess
             {
                 retList.Add(new SettingModel()
                 {
-                    Text = itemApp.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance.ToString()) as string,
+                    Text = app.FindResource(ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance.ToString()) as string,
                     Value = (int)ENUM_SATA_TYPE.SATA_INTERFACE_SETTING_Performance
                 });
             }

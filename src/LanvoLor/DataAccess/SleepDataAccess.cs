@@ -206,18 +206,18 @@ namespace LanvoLor.DataAccess
 
             try
             {
-                STRUCT_SLEEP_CHARGE_BATTERY_ITEM_INFO itemInfor1 = new STRUCT_SLEEP_CHARGE_BATTERY_ITEM_INFO();
-                _SleepChargeMusicCOM.GetSleepChargeBatteryModeType(ref itemInfor1);
-                _CurrentInfo.ItemSleepChargeBatterySupport = _DefaultInfo.ItemSleepChargeBatterySupport = itemInfor1.IsSupport;
+                STRUCT_SLEEP_CHARGE_BATTERY_ITEM_INFO batteryInfo = new STRUCT_SLEEP_CHARGE_BATTERY_ITEM_INFO();
+                _SleepChargeMusicCOM.GetSleepChargeBatteryModeType(ref batteryInfo);
+                _CurrentInfo.ItemSleepChargeBatterySupport = _DefaultInfo.ItemSleepChargeBatterySupport = batteryInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemSleepChargeBatterySupport)
                 {
-                    _CurrentInfo.ItemSleepChargeBatteryEnableValue = itemInfor1.CurrentSetting.bIsEnable;
+                    _CurrentInfo.ItemSleepChargeBatteryEnableValue = batteryInfo.CurrentSetting.bIsEnable;
                     // The limit is stored as a double for the view. ToSaveData truncates it back
                     // to int, e.g. 80.7 is sent as 80.
-                    _CurrentInfo.ItemSleepChargeBatteryLimitValue = Convert.ToDouble( itemInfor1.CurrentSetting.iBatteryLimit);
-                    _DefaultInfo.ItemSleepChargeBatteryEnableValue = itemInfor1.DefaultSetting.bIsEnable;
-                    _DefaultInfo.ItemSleepChargeBatteryLimitValue = Convert.ToDouble(itemInfor1.DefaultSetting.iBatteryLimit);
-                    _CurrentInfo.ItemSleepChargeBatteryReboot = _DefaultInfo.ItemSleepChargeBatteryReboot = (EnumTrueFalse)itemInfor1.bNeedReboot;
+                    _CurrentInfo.ItemSleepChargeBatteryLimitValue = Convert.ToDouble( batteryInfo.CurrentSetting.iBatteryLimit);
+                    _DefaultInfo.ItemSleepChargeBatteryEnableValue = batteryInfo.DefaultSetting.bIsEnable;
+                    _DefaultInfo.ItemSleepChargeBatteryLimitValue = Convert.ToDouble(batteryInfo.DefaultSetting.iBatteryLimit);
+                    _CurrentInfo.ItemSleepChargeBatteryReboot = _DefaultInfo.ItemSleepChargeBatteryReboot = (EnumTrueFalse)batteryInfo.bNeedReboot;
                     // GetSystemPower already writes both models, so it must run after they exist.
                     _CurrentInfo.ItemSleepChargeBatteryPowerValue = _DefaultInfo.ItemSleepChargeBatteryPowerValue = GetSystemPower();
                 }

@@ -112,18 +112,18 @@ namespace LanvoLor.DataAccess
             #region Tab
 
             _CurrentInfo.TabName = _DefaultInfo.TabName = LanvoLor.Base.LeftButtonName.Undock;
-            EltaLin.STRUCT_COMMON_ITEM_INFOR stnInfor = new EltaLin.STRUCT_COMMON_ITEM_INFOR();
+            EltaLin.STRUCT_COMMON_ITEM_INFOR structInfo = new EltaLin.STRUCT_COMMON_ITEM_INFOR();
             try
             {
-                _UndockSleepCOM.GetUndockSleepType(ref stnInfor);
-                _CurrentInfo.ItemUndockSleepSupport = _DefaultInfo.ItemUndockSleepSupport = stnInfor.IsSupport;
+                _UndockSleepCOM.GetUndockSleepType(ref structInfo);
+                _CurrentInfo.ItemUndockSleepSupport = _DefaultInfo.ItemUndockSleepSupport = structInfo.IsSupport;
                 // Values and the restart flag are read only for an item that is not hidden. A
                 // hidden item keeps its model defaults.
                 if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemUndockSleepSupport)
                 {
-                    _CurrentInfo.ItemUndockSleepValue = (int)stnInfor.CurrentSetting.UndockSleepEnableType;
-                    _DefaultInfo.ItemUndockSleepValue = (int)stnInfor.DefaultSetting.UndockSleepEnableType;
-                    _CurrentInfo.ItemUndockSleepReboot = _DefaultInfo.ItemUndockSleepReboot = (LanvoLor.Base.EnumTrueFalse)stnInfor.bNeedReboot;
+                    _CurrentInfo.ItemUndockSleepValue = (int)structInfo.CurrentSetting.UndockSleepEnableType;
+                    _DefaultInfo.ItemUndockSleepValue = (int)structInfo.DefaultSetting.UndockSleepEnableType;
+                    _CurrentInfo.ItemUndockSleepReboot = _DefaultInfo.ItemUndockSleepReboot = (LanvoLor.Base.EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -160,19 +160,19 @@ namespace LanvoLor.DataAccess
 
             //Save Success
             bool bIsSuccessful = true;
-            LanvoLor.Model.UndockModel tempInfo = infoModel as LanvoLor.Model.UndockModel;
+            LanvoLor.Model.UndockModel userModel = infoModel as LanvoLor.Model.UndockModel;
 
 
             if (EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemUndockSleepSupport)
             {
                 // Writes only a changed value. _CurrentInfo is updated only after the set call
                 // returns, so it keeps matching what the firmware accepted.
-                if (tempInfo.ItemUndockSleepValue != _CurrentInfo.ItemUndockSleepValue)
+                if (userModel.ItemUndockSleepValue != _CurrentInfo.ItemUndockSleepValue)
                 {
                     try
                     {
-                        _UndockSleepCOM.SetUndockSleepType((EltaLin.ENUM_COMMON_ITEM_ENABLE)tempInfo.ItemUndockSleepValue);
-                        _CurrentInfo.ItemUndockSleepValue = tempInfo.ItemUndockSleepValue;
+                        _UndockSleepCOM.SetUndockSleepType((EltaLin.ENUM_COMMON_ITEM_ENABLE)userModel.ItemUndockSleepValue);
+                        _CurrentInfo.ItemUndockSleepValue = userModel.ItemUndockSleepValue;
                         // The restart flag is only ever raised here, never cleared.
                         if (LanvoLor.Base.EnumTrueFalse.Enum_True == _CurrentInfo.ItemUndockSleepReboot)
                         {
@@ -186,7 +186,7 @@ namespace LanvoLor.DataAccess
                     {
                         // Rolls the caller's model back to the last value the firmware accepted,
                         // so the page shows what is really stored.
-                        tempInfo.ItemUndockSleepValue = _CurrentInfo.ItemUndockSleepValue;
+                        userModel.ItemUndockSleepValue = _CurrentInfo.ItemUndockSleepValue;
                         if (bIsSuccessful)
                         {
                             bIsSuccessful = false;

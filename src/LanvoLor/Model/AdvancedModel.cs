@@ -555,21 +555,21 @@ namespace LanvoLor.Model
         /// </summary>
         private void SetItemAllAdvancedValue()
         {
-            int tmp = -1;
-            bool setFlg = false;
+            int commonValue = -1;
+            bool hasCommonValue = false;
             bool IsAllSame = true;
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == this.ItemCoreMultiProcessignSupport)
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemCoreMultiProcessignValue)
+                    if (hasCommonValue && commonValue != ItemCoreMultiProcessignValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemCoreMultiProcessignValue;
-                        setFlg = true;
+                        commonValue = ItemCoreMultiProcessignValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -577,14 +577,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemWebCameraValue)
+                    if (hasCommonValue && commonValue != ItemWebCameraValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemWebCameraValue;
-                        setFlg = true;
+                        commonValue = ItemWebCameraValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -592,14 +592,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemPowerButtonLampValue)
+                    if (hasCommonValue && commonValue != ItemPowerButtonLampValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemPowerButtonLampValue;
-                        setFlg = true;
+                        commonValue = ItemPowerButtonLampValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -607,14 +607,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemSDHostControllerValue)
+                    if (hasCommonValue && commonValue != ItemSDHostControllerValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemSDHostControllerValue;
-                        setFlg = true;
+                        commonValue = ItemSDHostControllerValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -622,14 +622,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemWirelessWANValue)
+                    if (hasCommonValue && commonValue != ItemWirelessWANValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemWirelessWANValue;
-                        setFlg = true;
+                        commonValue = ItemWirelessWANValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -637,14 +637,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemTurboBoostValue)
+                    if (hasCommonValue && commonValue != ItemTurboBoostValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemTurboBoostValue;
-                        setFlg = true;
+                        commonValue = ItemTurboBoostValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -655,14 +655,14 @@ namespace LanvoLor.Model
                     // Memory performance is mapped to 0 (value 1) or 1 (any other value) before
                     // comparing, so it can match items holding 0 or 1. Example: memory 2 with
                     // every other shown item at 1 still counts as all the same.
-                    if (setFlg && tmp != (((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1))
+                    if (hasCommonValue && commonValue != (((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1))
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1;
-                        setFlg = true;
+                        commonValue = ((int)ENUM_MEMORY_SPEED_TYPE.Memory_Speed_BatteryLife == ItemMemoryPerformanceValue) ? 0 : 1;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -670,14 +670,14 @@ namespace LanvoLor.Model
             {
                 if (IsAllSame)
                 {
-                    if (setFlg && tmp != ItemCriticalBatteryWakeupValue)
+                    if (hasCommonValue && commonValue != ItemCriticalBatteryWakeupValue)
                     {
                         IsAllSame = false;
                     }
                     else
                     {
-                        tmp = ItemCriticalBatteryWakeupValue;
-                        setFlg = true;
+                        commonValue = ItemCriticalBatteryWakeupValue;
+                        hasCommonValue = true;
                     }
                 }
             }
@@ -690,7 +690,7 @@ namespace LanvoLor.Model
             }
             else
             {
-                ItemAllAdvancedValue = (0 == tmp) ? 0 : 2;
+                ItemAllAdvancedValue = (0 == commonValue) ? 0 : 2;
             }
         }
     }

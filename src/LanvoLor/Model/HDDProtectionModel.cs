@@ -673,14 +673,14 @@ namespace LanvoLor.Model
 
             // Application.Current must already exist with these resources loaded. FindResource
             // throws if a key is missing, and the cast throws if a resource is not a string.
-            System.Windows.Application App = System.Windows.Application.Current;
+            System.Windows.Application app = System.Windows.Application.Current;
 
             // The texts are read once here. A model built earlier keeps the texts it read, even if
             // the application resources change later.
-            _strDetectionLevelClosed = (string)App.FindResource("HDD_Detection_Level_Closed");
-            _strDetectionLevelOne = (string)App.FindResource("HDD_Detection_Level_One");
-            _strDetectionLevelTwo = (string)App.FindResource("HDD_Detection_Level_Two");
-            _strDetectionLevelThree = (string)App.FindResource("HDD_Detection_Level_Three");
+            _strDetectionLevelClosed = (string)app.FindResource("HDD_Detection_Level_Closed");
+            _strDetectionLevelOne = (string)app.FindResource("HDD_Detection_Level_One");
+            _strDetectionLevelTwo = (string)app.FindResource("HDD_Detection_Level_Two");
+            _strDetectionLevelThree = (string)app.FindResource("HDD_Detection_Level_Three");
         }
         #endregion
     }

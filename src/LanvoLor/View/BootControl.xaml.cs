@@ -11,7 +11,7 @@ namespace LanvoLor.View
         /// <summary>
         /// Last non-empty selection; -1 until an item has been chosen.
         /// </summary>
-        private int BootProrityListBoxLastSelectdIndex = -1;
+        private int BootProrityListBoxLastSelectedIndex = -1;
         public BootControl()
         {
             this.InitializeComponent();
@@ -22,11 +22,11 @@ namespace LanvoLor.View
             {
                 if (-1 == BootProrityListBox.SelectedIndex)
                 {
-                    BootProrityListBox.SelectedIndex = BootProrityListBoxLastSelectdIndex;
+                    BootProrityListBox.SelectedIndex = BootProrityListBoxLastSelectedIndex;
                 }
                 else
                 {
-                    BootProrityListBoxLastSelectdIndex = BootProrityListBox.SelectedIndex;
+                    BootProrityListBoxLastSelectedIndex = BootProrityListBox.SelectedIndex;
                 }
             };
         }

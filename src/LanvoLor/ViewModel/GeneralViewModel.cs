@@ -55,7 +55,7 @@ namespace LanvoLor.ViewModel
                 // a space go in front of it.
                 InfoModel.ApplicationInfo = string.Format("{0} {1}",
                     Application.Current.FindResource("App_Name"),
-                    string.Format((string)Application.Current.FindResource("General_Ver"), GeneralDataAccess.Instance.GetApplicatonVersion()));
+                    string.Format((string)Application.Current.FindResource("General_Ver"), GeneralDataAccess.Instance.GetApplicationVersion()));
                 InfoModel.ItemBIOSInfoSupport = GeneralDataAccess.Instance.CurrentInfo.ItemBIOSInfoSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != InfoModel.ItemBIOSInfoSupport)
                 {

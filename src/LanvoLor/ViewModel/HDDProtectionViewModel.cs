@@ -42,7 +42,7 @@ namespace LanvoLor.ViewModel
                     _ViewerCommand = new RelayCommand(
                         param =>
                         {
-                            HDDProtectionDataAccess.Instance.Lanuch3DViewer();
+                            HDDProtectionDataAccess.Instance.Launch3DViewer();
                         });
                 }
                 return _ViewerCommand;
