@@ -9,7 +9,7 @@ using System.Windows;
 namespace LanvoLor.DataAccess
 {
     /// <summary>
-    /// Accesss class about Advanced of TabItem
+    /// Access class about Advanced of TabItem
     /// </summary>
     public class AdvancedDataAccess : BaseAccess
     {
@@ -23,7 +23,7 @@ namespace LanvoLor.DataAccess
 
         #endregion
 
-        #region Public Properites
+        #region Public Properties
 
         /// <summary>
         /// Current Setting Information

@@ -17,8 +17,8 @@ namespace LanvoLor.DataAccess
         /// Both models are filled together by ToGetData. Default holds the service's default
         /// setting and Current the live one, and both share the same choice list.
         /// </summary>
-        DisplayModel _CurrentInfo = null;   //Dispaly Tab 的当前显示值
-        DisplayModel _DefaultInfo = null;   //Dispaly Tab 的lastboot值
+        DisplayModel _CurrentInfo = null;   //Display Tab 的当前显示值
+        DisplayModel _DefaultInfo = null;   //Display Tab 的lastboot值
         static DisplayDataAccess _instance;
 
         #region 属性

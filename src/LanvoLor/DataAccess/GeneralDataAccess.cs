@@ -25,7 +25,7 @@ namespace LanvoLor.DataAccess
 
         #endregion
 
-        #region "Properity"
+        #region "Property"
         /// <summary>
         /// 获取当前产品中General中参数值
         /// </summary>

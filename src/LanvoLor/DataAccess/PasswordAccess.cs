@@ -9,7 +9,7 @@ namespace LanvoLor.DataAccess
     /// </summary>
     public class PasswordAccess
     {
-        //Get EltaLin.COMMainFunction Operator
+        //Get EltaLin.MainFunction Operator
         private static IPassword _PasswordCOM;
         ///// <summary>
         ///// Initialize Password Components
@@ -21,7 +21,7 @@ namespace LanvoLor.DataAccess
             // then throws a NullReferenceException.
             if (null == _PasswordCOM)
             {
-                //Get EltaLin.COMMainFunction Operator
+                //Get EltaLin.MainFunction Operator
                 _PasswordCOM = App.MainFunctionCOM as IPassword;
             }
             try
@@ -43,7 +43,7 @@ namespace LanvoLor.DataAccess
             LogHelper.WriteWithMethod("Enter");
             if (null == _PasswordCOM)
             {
-                //Get EltaLin.COMMainFunction Operator
+                //Get EltaLin.MainFunction Operator
                 _PasswordCOM = App.MainFunctionCOM as IPassword;
             }
             // Starts at 0, and only exactly 1 counts as needed. Any other value means no password
@@ -77,7 +77,7 @@ namespace LanvoLor.DataAccess
             }
             if (null == _PasswordCOM)
             {
-                //Get EltaLin.COMMainFunction Operator
+                //Get EltaLin.MainFunction Operator
                 _PasswordCOM = App.MainFunctionCOM as IPassword;
             }
             int iCorrectFlag = 0;

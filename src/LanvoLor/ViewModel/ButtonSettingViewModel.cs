@@ -176,7 +176,7 @@ namespace LanvoLor.ViewModel
                 //SOLVIMEX Button Target Path
                 tmpItemButtonList.ElementAt(i).SOLVIMEXButtonTargetPath =
                     tmpDefaultButtonList.ElementAt(i).SOLVIMEXButtonTargetPath;
-                //SOLVIMEX Button paramters
+                //SOLVIMEX Button parameters
                 tmpItemButtonList.ElementAt(i).SOLVIMEXButtonOption =
                     tmpDefaultButtonList.ElementAt(i).SOLVIMEXButtonOption;
             }

@@ -9,7 +9,7 @@ namespace LanvoLor.ViewModel
 {
     public class DisplayViewModel : BaseViewModel
     {
-        #region Singlton
+        #region Singleton
         private static DisplayViewModel _Instance = null;
         public static DisplayViewModel Instance
         {

@@ -392,7 +392,7 @@ namespace LanvoLor.ViewModel
         [DllImport("advapi32.dll", SetLastError = true)]
         internal static extern int AdjustTokenPrivileges(IntPtr TokenHandle,           // handle to token
            int DisableAllPrivileges,      // disabling option
-           ref TOKEN_PRIVILEGES NewState,             // priveleges
+           ref TOKEN_PRIVILEGES NewState,             // privileges
            int BufferLength,              // size of buffer
            IntPtr PreviousState,          // original state buffer
            IntPtr ReturnLength            // required buffer size

@@ -9,7 +9,7 @@ namespace LanvoLor.ViewModel
 {
     public class USBViewModel : BaseViewModel
     {
-        #region Singlton
+        #region Singleton
         private static USBViewModel _Instance = null;
         public static USBViewModel Instance
         {
