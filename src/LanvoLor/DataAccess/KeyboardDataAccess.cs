@@ -113,12 +113,12 @@ namespace LanvoLor.DataAccess
                 return;
             }
             //获取TabSupportType数据
-            ENUM_COMMON_ITEM_SUPPORT e = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+            ENUM_COMMON_ITEM_SUPPORT tabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
             // Any COM failure here hides the whole tab instead of propagating.
             try
             {
-                _KeyboardCOM.GetTabKeyboardSupportType(ref e);
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = e;
+                _KeyboardCOM.GetTabKeyboardSupportType(ref tabSupportType);
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = tabSupportType;
             }
             catch { _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide; }
 

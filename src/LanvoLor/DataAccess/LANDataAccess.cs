@@ -99,12 +99,12 @@ namespace LanvoLor.DataAccess
 
             #region Tab Changed States
 
-            EltaLin.ENUM_COMMON_ITEM_SUPPORT enumCountSupport = EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+            EltaLin.ENUM_COMMON_ITEM_SUPPORT tabSupportType = EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
 
             try
             {
-                _LANCOM.GetTabLANSupportType(ref enumCountSupport);
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = enumCountSupport;
+                _LANCOM.GetTabLANSupportType(ref tabSupportType);
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = tabSupportType;
             }
             catch
             {

@@ -96,11 +96,11 @@ namespace LanvoLor.DataAccess
             }
             // Support_Hide is the value passed in by ref. This variable is passed again for the
             // default-button query below.
-            ENUM_COMMON_ITEM_SUPPORT iSleepChargeSupport = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+            ENUM_COMMON_ITEM_SUPPORT supportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
             try
             {
-                _SleepChargeMusicCOM.GetTabSleepChargeMusicSupportType(ref iSleepChargeSupport);
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = iSleepChargeSupport;
+                _SleepChargeMusicCOM.GetTabSleepChargeMusicSupportType(ref supportType);
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = supportType;
             }
             catch
             {
@@ -247,8 +247,8 @@ namespace LanvoLor.DataAccess
             {
                 // The by-ref input here is the tab support value read earlier, not a fresh
                 // default.
-                _SleepChargeMusicCOM.GetSleepChargeMusicDefaultSupportType(ref iSleepChargeSupport);
-                _CurrentInfo.DefaultButtonIsDisplay = _DefaultInfo.DefaultButtonIsDisplay = iSleepChargeSupport;
+                _SleepChargeMusicCOM.GetSleepChargeMusicDefaultSupportType(ref supportType);
+                _CurrentInfo.DefaultButtonIsDisplay = _DefaultInfo.DefaultButtonIsDisplay = supportType;
             }
             catch
             {
@@ -365,16 +365,16 @@ namespace LanvoLor.DataAccess
                 // Enabled is represented by 1. The limit is compared only while enabled, so
                 // editing it while disabled sends nothing.
                 if (infoValue.ItemSleepChargeBatteryEnableValue != this._CurrentInfo.ItemSleepChargeBatteryEnableValue ||
-                    (infoValue.ItemSleepChargeBatteryEnableValue == this._CurrentInfo.ItemSleepChargeBatteryEnableValue && 1 == infoValue.ItemSleepChargeBatteryEnableValue
+                    (infoValue.ItemSleepChargeBatteryEnableValue == this._CurrentInfo.ItemSleepChargeBatteryEnableValue && (int)EnumEnableDisable.Enum_Enable == infoValue.ItemSleepChargeBatteryEnableValue
                     && infoValue.ItemSleepChargeBatteryLimitValue != this._CurrentInfo.ItemSleepChargeBatteryLimitValue))
                 {
-                    STRUCT_SLEEP_CHARGE_BATTERY_MODE temp = new STRUCT_SLEEP_CHARGE_BATTERY_MODE();
-                    temp.bIsEnable = infoValue.ItemSleepChargeBatteryEnableValue;
+                    STRUCT_SLEEP_CHARGE_BATTERY_MODE batteryMode = new STRUCT_SLEEP_CHARGE_BATTERY_MODE();
+                    batteryMode.bIsEnable = infoValue.ItemSleepChargeBatteryEnableValue;
                     // The cast truncates toward zero. It does not round.
-                    temp.iBatteryLimit = (int)infoValue.ItemSleepChargeBatteryLimitValue;
+                    batteryMode.iBatteryLimit = (int)infoValue.ItemSleepChargeBatteryLimitValue;
                     try
                     {
-                        _SleepChargeMusicCOM.SetSleepChargeBatteryModeType(ref temp);
+                        _SleepChargeMusicCOM.SetSleepChargeBatteryModeType(ref batteryMode);
                         _CurrentInfo.ItemSleepChargeBatteryEnableValue = infoValue.ItemSleepChargeBatteryEnableValue;
                         _CurrentInfo.ItemSleepChargeBatteryLimitValue = infoValue.ItemSleepChargeBatteryLimitValue;
                         if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemSleepChargeBatteryReboot && !App.IsNeedRestart)
@@ -502,7 +502,7 @@ namespace LanvoLor.DataAccess
             }
             else
             {
-                _CurrentInfo.ItemSleepChargeBatteryPowerValue = _DefaultInfo.ItemSleepChargeBatteryPowerValue = SystemInformation.PowerStatus.BatteryLifePercent * (float)100;
+                _CurrentInfo.ItemSleepChargeBatteryPowerValue = _DefaultInfo.ItemSleepChargeBatteryPowerValue = SystemInformation.PowerStatus.BatteryLifePercent * 100;
             }
             return _CurrentInfo.ItemSleepChargeBatteryPowerValue;
         }

@@ -90,12 +90,12 @@ namespace LanvoLor.DataAccess
 
             #region Tab Changed States
 
-            EltaLin.ENUM_COMMON_ITEM_SUPPORT enumCountSupport = EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+            EltaLin.ENUM_COMMON_ITEM_SUPPORT tabSupportType = EltaLin.ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
 
             try
             {
-                _UndockSleepCOM.GetTabUndockSleepSupportType(ref enumCountSupport);
-                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = enumCountSupport;
+                _UndockSleepCOM.GetTabUndockSleepSupportType(ref tabSupportType);
+                _DefaultInfo.TabSupportType = _CurrentInfo.TabSupportType = tabSupportType;
             }
             catch
             {
