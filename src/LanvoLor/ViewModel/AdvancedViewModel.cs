@@ -67,7 +67,7 @@ namespace LanvoLor.ViewModel
 
         #endregion
 
-        #region IBaseInterface
+        #region BaseViewModel
 
         /// <summary>
         /// Load信息
