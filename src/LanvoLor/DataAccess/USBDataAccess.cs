@@ -113,9 +113,6 @@ namespace LanvoLor.DataAccess
                 _USBCOM = App.MainFunctionCOM as IUSB;
             }
             
-            ENUM_COMMON_ITEM_SUPPORT enum_common_item_support;
-            STRUCT_COMMON_ITEM_INFOR struct_common_item_infor;
-
             // In user mode the tab is disabled and nothing else is queried. The item fields keep
             // whatever they held before, and the closing log line is skipped.
             if (App.IsUserMode)
@@ -127,11 +124,11 @@ namespace LanvoLor.DataAccess
             {
                 // The value passed by reference starts as Support_Hide, so the tab stays hidden
                 // unless the component reports something else.
-                enum_common_item_support = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
+                ENUM_COMMON_ITEM_SUPPORT tabSupportType = ENUM_COMMON_ITEM_SUPPORT.Support_Hide;
                 try
                 {
-                    _USBCOM.GetTabUSBSupportType(ref enum_common_item_support);
-                    _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = enum_common_item_support;
+                    _USBCOM.GetTabUSBSupportType(ref tabSupportType);
+                    _CurrentInfo.TabSupportType = _DefaultInfo.TabSupportType = tabSupportType;
                 }
                 catch
                 {
@@ -150,20 +147,20 @@ namespace LanvoLor.DataAccess
 
             // One struct is reused for all three item queries, and each call refills it by
             // reference.
-            struct_common_item_infor = new STRUCT_COMMON_ITEM_INFOR();
+            STRUCT_COMMON_ITEM_INFOR structInfo = new STRUCT_COMMON_ITEM_INFOR();
             try
             {
-                _USBCOM.GetLegacyUSBType(ref struct_common_item_infor);
-                _CurrentInfo.ItemLegacyUSBSupport = _DefaultInfo.ItemLegacyUSBSupport = struct_common_item_infor.IsSupport;
+                _USBCOM.GetLegacyUSBType(ref structInfo);
+                _CurrentInfo.ItemLegacyUSBSupport = _DefaultInfo.ItemLegacyUSBSupport = structInfo.IsSupport;
                 // Values and reboot flags are read only for items that are not hidden. A hidden
                 // item keeps its earlier values.
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemLegacyUSBSupport)
                 {
-                    _CurrentInfo.ItemLegacyUSBValue = (int)struct_common_item_infor.CurrentSetting.LegacyUSBType;
+                    _CurrentInfo.ItemLegacyUSBValue = (int)structInfo.CurrentSetting.LegacyUSBType;
                     // The default comes from the same query as the current value, and restore
                     // defaults uses it.
-                    _DefaultInfo.ItemLegacyUSBValue = (int)struct_common_item_infor.DefaultSetting.LegacyUSBType;
-                    _DefaultInfo.ItemLegacyUSBReboot = _CurrentInfo.ItemLegacyUSBReboot = (EnumTrueFalse)struct_common_item_infor.bNeedReboot;
+                    _DefaultInfo.ItemLegacyUSBValue = (int)structInfo.DefaultSetting.LegacyUSBType;
+                    _DefaultInfo.ItemLegacyUSBReboot = _CurrentInfo.ItemLegacyUSBReboot = (EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -175,13 +172,13 @@ namespace LanvoLor.DataAccess
 
             try
             {
-                _USBCOM.GetUSB30ControllerType(ref struct_common_item_infor);
-                _CurrentInfo.ItemInternalUSB30Support = _DefaultInfo.ItemInternalUSB30Support = struct_common_item_infor.IsSupport;
+                _USBCOM.GetUSB30ControllerType(ref structInfo);
+                _CurrentInfo.ItemInternalUSB30Support = _DefaultInfo.ItemInternalUSB30Support = structInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemInternalUSB30Support)
                 {
-                    _CurrentInfo.ItemInternalUSB30Value = (int)struct_common_item_infor.CurrentSetting.USB30ControllerType;
-                    _DefaultInfo.ItemInternalUSB30Value = (int)struct_common_item_infor.DefaultSetting.USB30ControllerType;
-                    _DefaultInfo.ItemInternalUSB30Reboot = _CurrentInfo.ItemInternalUSB30Reboot = (EnumTrueFalse)struct_common_item_infor.bNeedReboot;
+                    _CurrentInfo.ItemInternalUSB30Value = (int)structInfo.CurrentSetting.USB30ControllerType;
+                    _DefaultInfo.ItemInternalUSB30Value = (int)structInfo.DefaultSetting.USB30ControllerType;
+                    _DefaultInfo.ItemInternalUSB30Reboot = _CurrentInfo.ItemInternalUSB30Reboot = (EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -191,13 +188,13 @@ namespace LanvoLor.DataAccess
 
             try
             {
-                _USBCOM.GetUSBCDPModeType(ref struct_common_item_infor);
-                _CurrentInfo.ItemSystemOnCDPChargeSupport = _DefaultInfo.ItemSystemOnCDPChargeSupport = struct_common_item_infor.IsSupport;
+                _USBCOM.GetUSBCDPModeType(ref structInfo);
+                _CurrentInfo.ItemSystemOnCDPChargeSupport = _DefaultInfo.ItemSystemOnCDPChargeSupport = structInfo.IsSupport;
                 if (ENUM_COMMON_ITEM_SUPPORT.Support_Hide != _CurrentInfo.ItemSystemOnCDPChargeSupport)
                 {
-                    _CurrentInfo.ItemSystemOnCDPChargeValue = (int)struct_common_item_infor.CurrentSetting.USBCDPModeType;
-                    _DefaultInfo.ItemSystemOnCDPChargeValue = (int)struct_common_item_infor.DefaultSetting.USBCDPModeType;
-                    _DefaultInfo.ItemSystemOnCDPChargeReboot = _CurrentInfo.ItemSystemOnCDPChargeReboot = (EnumTrueFalse)struct_common_item_infor.bNeedReboot;
+                    _CurrentInfo.ItemSystemOnCDPChargeValue = (int)structInfo.CurrentSetting.USBCDPModeType;
+                    _DefaultInfo.ItemSystemOnCDPChargeValue = (int)structInfo.DefaultSetting.USBCDPModeType;
+                    _DefaultInfo.ItemSystemOnCDPChargeReboot = _CurrentInfo.ItemSystemOnCDPChargeReboot = (EnumTrueFalse)structInfo.bNeedReboot;
                 }
             }
             catch
@@ -233,19 +230,19 @@ namespace LanvoLor.DataAccess
                 return false;
             }
 
-            bool is_return = true;
-            USBModel _USBModel = infoModel as USBModel;
+            bool isSuccess = true;
+            USBModel userModel = infoModel as USBModel;
             // Only shown items whose value differs from the cached one are written, so unchanged
             // items cause no component call.
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemLegacyUSBSupport 
-                && _USBModel.ItemLegacyUSBValue != _CurrentInfo.ItemLegacyUSBValue)
+                && userModel.ItemLegacyUSBValue != _CurrentInfo.ItemLegacyUSBValue)
             {
                 try
                 {
-                    _USBCOM.SetLegacyUSBType((ENUM_COMMON_ITEM_ENABLE)_USBModel.ItemLegacyUSBValue);
+                    _USBCOM.SetLegacyUSBType((ENUM_COMMON_ITEM_ENABLE)userModel.ItemLegacyUSBValue);
                     // The cache is updated only after the write succeeds, so the next comparison
                     // runs against what was actually written.
-                    _CurrentInfo.ItemLegacyUSBValue = _USBModel.ItemLegacyUSBValue;
+                    _CurrentInfo.ItemLegacyUSBValue = userModel.ItemLegacyUSBValue;
 
                     // Saving only ever sets the restart flag, never clears it. The reboot flag
                     // comes from the last read.
@@ -258,21 +255,21 @@ namespace LanvoLor.DataAccess
                 {
                     // On failure, the caller's model is rolled back to the last written value. The
                     // result becomes false, but the remaining items are still tried.
-                    _USBModel.ItemLegacyUSBValue = _CurrentInfo.ItemLegacyUSBValue;
-                    if (is_return)
+                    userModel.ItemLegacyUSBValue = _CurrentInfo.ItemLegacyUSBValue;
+                    if (isSuccess)
                     {
-                        is_return = false;
+                        isSuccess = false;
                     }
                 }
             }
 
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemInternalUSB30Support
-                && _USBModel.ItemInternalUSB30Value != _CurrentInfo.ItemInternalUSB30Value)
+                && userModel.ItemInternalUSB30Value != _CurrentInfo.ItemInternalUSB30Value)
             {
                 try
                 {
-                    _USBCOM.SetUSB30ControllerType((ENUM_COMMON_ITEM_ENABLE)_USBModel.ItemInternalUSB30Value);
-                    _CurrentInfo.ItemInternalUSB30Value = _USBModel.ItemInternalUSB30Value;
+                    _USBCOM.SetUSB30ControllerType((ENUM_COMMON_ITEM_ENABLE)userModel.ItemInternalUSB30Value);
+                    _CurrentInfo.ItemInternalUSB30Value = userModel.ItemInternalUSB30Value;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemInternalUSB30Reboot && !App.IsNeedRestart)
                     {
@@ -281,21 +278,21 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    _USBModel.ItemInternalUSB30Value = _CurrentInfo.ItemInternalUSB30Value;
-                    if (is_return)
+                    userModel.ItemInternalUSB30Value = _CurrentInfo.ItemInternalUSB30Value;
+                    if (isSuccess)
                     {
-                        is_return = false;
+                        isSuccess = false;
                     }
                 }
             }
 
             if (ENUM_COMMON_ITEM_SUPPORT.Support_Show == _CurrentInfo.ItemSystemOnCDPChargeSupport
-                && _USBModel.ItemSystemOnCDPChargeValue != _CurrentInfo.ItemSystemOnCDPChargeValue)
+                && userModel.ItemSystemOnCDPChargeValue != _CurrentInfo.ItemSystemOnCDPChargeValue)
             {
                 try
                 {
-                    _USBCOM.SetUSBCDPModeType((ENUM_COMMON_ITEM_ENABLE)_USBModel.ItemSystemOnCDPChargeValue);
-                    _CurrentInfo.ItemSystemOnCDPChargeValue = _USBModel.ItemSystemOnCDPChargeValue;
+                    _USBCOM.SetUSBCDPModeType((ENUM_COMMON_ITEM_ENABLE)userModel.ItemSystemOnCDPChargeValue);
+                    _CurrentInfo.ItemSystemOnCDPChargeValue = userModel.ItemSystemOnCDPChargeValue;
 
                     if (EnumTrueFalse.Enum_True == _CurrentInfo.ItemSystemOnCDPChargeReboot && !App.IsNeedRestart)
                     {
@@ -304,17 +301,17 @@ namespace LanvoLor.DataAccess
                 }
                 catch
                 {
-                    _USBModel.ItemSystemOnCDPChargeValue = _CurrentInfo.ItemSystemOnCDPChargeValue;
-                    if (is_return)
+                    userModel.ItemSystemOnCDPChargeValue = _CurrentInfo.ItemSystemOnCDPChargeValue;
+                    if (isSuccess)
                     {
-                        is_return = false;
+                        isSuccess = false;
                     }
                 }
             }
 
             LogHelper.WriteWithMethod("Return");
             // Also true when nothing needed writing.
-            return is_return;
+            return isSuccess;
         }
     }
 }
